@@ -1,0 +1,7 @@
+namespace norvaLin.DataController
+{
+    /// <summary>
+    /// CephType
+    /// </summary>
+    public enum CephType { LR = 0, AP = 1 }
+}

@@ -1,0 +1,7 @@
+namespace TordaDex
+{
+    /// <summary>
+    /// Reports progress as current count out of totalCount.
+    /// </summary>
+    internal delegate void ProgressUpdateEventHandler(int currentProgress, int totalCount);
+}

@@ -1,0 +1,36 @@
+namespace JALNOTRA.Business.Service2D.COM
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// ICon view events for the cephalometer diaphragm module.
+    /// </summary>
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("C322E9EF-FD1A-4D43-999B-CC8D0AC0DD9F")]
+    public interface IService2DCephDiaphragmEvents
+    {
+        /// <summary>
+        /// Trigger start acquisition button clicked event.
+        /// </summary>
+        [DispId(50)]
+        void StartAcquisition();
+
+        /// <summary>
+        /// Trigger save data button clicked event.
+        /// </summary>
+        [DispId(51)]
+        void SaveData();
+
+        /// <summary>
+        /// Trigger cancel button clicked event.
+        /// </summary>
+        /// <param name="state">The last state like ready for edit or running</param>
+        [DispId(52)]
+        void Cancel(int state);
+
+        /// <summary>
+        /// Trigger set active event.
+        /// </summary>
+        [DispId(53)]
+        void SetActive();
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using Microsoft.Practices.ServiceLocation;
+using Microsoft.Practices.Composite.Events;
+using Microsoft.Practices.Composite.Presentation.Events;
+using Microsoft.Practices.Composite.Regions;
+using EVTELIO.Presentation.Common;
+using EVTELIO.Presentation.Common.Contracts;
+using JALNOTRA.Business.Reset2D.Contracts;
+using JALNOTRA.Presentation.Reset2D.Contracts;
+using Microsoft.Practices.Composite;
+using System.Windows.Controls;
+
+namespace JALNOTRA.Presentation.Reset2D
+{
+    public partial class PanResetView : ServiceViewBase, IPanResetView
+    {
+        #region Constructor
+        /// <summary>
+        /// NaN width and height make the view size to its content instead of a fixed size.
+        /// </summary>
+        public PanResetView(IPanResetViewModel viewModel)
+        {
+            InitializeComponent();
+            Width = Double.NaN;
+            Height = Double.NaN;
+            this.DataContext = viewModel;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,21 @@
+using JALNOTRA.Presentation.Service2D.Contracts;
+using EVTELIO.Presentation.Common;
+
+namespace JALNOTRA.Presentation.Service2D
+{
+    public partial class PanDiaphragmView : ServiceViewBase, IPanDiaphragmView
+    {
+        public PanDiaphragmView(IPanDiaphragmViewModel viewModel)
+        {
+            InitializeComponent();
+
+            // In WPF, NaN means Auto. It is set after InitializeComponent so the view sizes to its
+            // host.
+            Width = double.NaN;
+            Height = double.NaN;
+
+            // The DataContext is set last, once the elements exist and the size is settled.
+            DataContext = viewModel;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System.Windows.Controls;
+using JALNOTRA.Presentation.SWUpdate.Contracts;
+using EVTELIO.Presentation.Common;
+using JALNOTRA.Business.SWUpdate.Contracts;
+
+namespace JALNOTRA.Presentation.SWUpdate
+{
+    /// <summary>
+    /// Interaction logic for ComponentUpdateView.xaml
+    /// </summary>
+    public partial class ComponentUpdateView : ServiceViewBase, IComponentUpdateView
+    {
+        //==================================================================================================================================================
+        #region Constructor
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ComponentUpdateView"/> class.
+        /// </summary>
+        /// <param name="viewModel">The view model.</param>
+        public ComponentUpdateView(IComponentUpdateViewModel viewModel)
+        {
+            // Initialize all components.
+            InitializeComponent();
+
+            // Remove width/height limitations so that the size of the view is control by resolution.
+            Width = double.NaN;
+            // NaN means auto size, so the hosting layout decides the view size rather than any
+            // fixed size from the XAML.
+            Height = double.NaN;
+
+            // Store view model.
+            DataContext = viewModel;
+        }
+
+        #endregion
+     }
+}
