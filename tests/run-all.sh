@@ -10,7 +10,7 @@ results=$(mktemp -d)
 status=0
 for dll in tests/*/bin/Release/net48/*.Tests.dll; do
   name=$(basename "$dll" .dll)
-  xvfb-run -a mono "$runner" "$dll" -xml "$results/$name.xml" -noshadow || status=1
+  timeout 300 xvfb-run -a mono "$runner" "$dll" -xml "$results/$name.xml" -noshadow || status=1
 done
 python3 - "$results" <<'PY' || status=1
 import glob, sys, xml.etree.ElementTree as ET

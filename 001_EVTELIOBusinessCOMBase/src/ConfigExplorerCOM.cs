@@ -13,7 +13,7 @@ namespace EVTELIO.Business.COMBase
     using Instrumentation.Logging.Contracts;
     using Instrumentation.MessageBoxService.Contracts;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using ModuleManager.Contracts;
     using StatusBarManager.Contracts;
 

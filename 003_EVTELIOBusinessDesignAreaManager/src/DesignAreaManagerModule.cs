@@ -5,7 +5,7 @@ using EVTELIO.Business.DesignAreaManager.Contracts;
 using EVTELIO.Presentation.DesignAreaManager.Contracts;
 using Microsoft.Practices.Composite.Modularity;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EVTELIO.Business.DesignAreaManager
 {

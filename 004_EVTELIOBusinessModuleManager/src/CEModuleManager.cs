@@ -5,7 +5,7 @@ using EVTELIO.Business.ModuleManager.Contracts;
 using EVTELIO.Instrumentation.Events;
 using EVTELIO.Instrumentation.Logging.Contracts;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EVTELIO.Business.ModuleManager
 {

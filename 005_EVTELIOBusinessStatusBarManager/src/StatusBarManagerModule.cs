@@ -6,7 +6,7 @@ using EVTELIO.Business.StatusBarManager.Contracts;
 using EVTELIO.Presentation.StatusBarManager.Contracts;
 using Microsoft.Practices.Composite.Modularity;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 #endregion
 

@@ -5,7 +5,7 @@ namespace EVTELIO.Business.TreeViewManager
     using Common;
     using Common.Contracts;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Presentation.TreeViewManager.Contracts;
 
     public partial class TreeViewManagerModule : UIManagerBase, INotifyPropertyChanged

@@ -73,11 +73,14 @@ namespace EVTELIO.Instrumentation.Logging
             try
             {
 
-                System.Type oOpenSideType = System.Type.GetTypeFromProgID("SIDEXISNG.OptionsManager");
+                // The setting "SIDEXISNG.OptionsManager" names a type that stands in for the COM server.
+                string standIn = System.Configuration.ConfigurationManager.AppSettings["SIDEXISNG.OptionsManager"];
+                System.Type oOpenSideType = string.IsNullOrEmpty(standIn) ? System.Type.GetTypeFromProgID("SIDEXISNG.OptionsManager") : System.Type.GetType(standIn, true);
                 IOptionsManager _optionsManager = (IOptionsManager)Activator.CreateInstance(oOpenSideType);
 
                 var _path = _optionsManager.GetOption("LogPath", "");
-                Marshal.ReleaseComObject(_optionsManager);
+                if (Marshal.IsComObject(_optionsManager))
+                    Marshal.ReleaseComObject(_optionsManager);
 
 
                 // Invariant culture keeps the folder name digits-only whatever the user's calendar

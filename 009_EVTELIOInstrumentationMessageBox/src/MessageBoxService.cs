@@ -21,6 +21,34 @@ namespace EVTELIO.Instrumentation.MessageBoxService
             return (int)Dispatcher.Invoke(DispatcherPriority.Normal, new System.Func<string, string, string, int, int>(ShowMessageBoxWithDispatcher), caption, text, details, type);
         }
 
+        /// <summary>An OK box.</summary>
+        public int ShowMessageBox(string caption, string text, string details)
+        {
+            return ShowMessageBox(caption, text, details, (int)CEMessageBoxButtons.Ok);
+        }
+
+        public int ShowMessageBox(string caption, string text, string details, CEMessageBoxButtons buttons)
+        {
+            return ShowMessageBox(caption, text, details, (int)buttons);
+        }
+
+        /// <summary>
+        /// YesNo and OKCancel show those boxes, any other button an OK box; the box's answer (1 OK,
+        /// 2 Yes, 3 No, 0 Cancel or closed) comes back as the MessageBoxResult of the same meaning.
+        /// </summary>
+        public System.Windows.MessageBoxResult ShowMessageBox(string caption, string text, string details, System.Windows.MessageBoxButton button)
+        {
+            var type = button == System.Windows.MessageBoxButton.YesNo ? CEMessageBoxButtons.YesNo
+                : button == System.Windows.MessageBoxButton.OKCancel ? CEMessageBoxButtons.OkCancel : CEMessageBoxButtons.Ok;
+            switch (ShowMessageBox(caption, text, details, type))
+            {
+                case 1: return System.Windows.MessageBoxResult.OK;
+                case 2: return System.Windows.MessageBoxResult.Yes;
+                case 3: return System.Windows.MessageBoxResult.No;
+                default: return System.Windows.MessageBoxResult.Cancel;
+            }
+        }
+
         /// <summary>
         /// Must run on the UI thread. Type 1 shows Yes/No, 2 shows OK/Cancel, and any other value
         /// falls back to OK.

@@ -2,7 +2,7 @@ namespace EVTELIO.Presentation.Common
 {
     using EVTELIO.Business.Common.Contracts;
     using EVTELIO.Presentation.Common.Contracts;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     public class ServiceModuleDefaultViewModel : ServiceViewModelBase, IServiceModuleDefaultViewModel
     {

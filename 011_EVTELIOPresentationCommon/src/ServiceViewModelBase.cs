@@ -6,7 +6,7 @@ namespace EVTELIO.Presentation.Common
     using EVTELIO.Presentation.Common.Contracts;
     using Microsoft.Practices.Composite;
     using Microsoft.Practices.Composite.Presentation.Commands;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using System.Windows.Media;
     using System.Xml;
     using System.Xml.XPath;

@@ -3,7 +3,7 @@ using EVTELIO.Presentation.Common;
 using EVTELIO.Presentation.Common.Contracts;
 using EVTELIO.Presentation.Shell.Contracts;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace EVTELIO.Presentation.Shell
 {

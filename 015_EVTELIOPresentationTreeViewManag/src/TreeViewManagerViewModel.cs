@@ -11,7 +11,7 @@ namespace EVTELIO.Presentation.TreeViewManager
     using EVTELIO.Presentation.TreeViewManager.Contracts;
 
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Root of the tree for binding; also asks the rest of the application, through the event

@@ -11,7 +11,7 @@ using CommonDevice.Business.SharedViews.Contracts;
 using CommonDevice.Localization;
 
 using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace CommonDevice.Business.CalibrationBackup
 {

@@ -21,7 +21,7 @@ namespace CommonWPFDialogs.ServiceSelectionDialog
         {
             // The language is applied before the view model and view are built, so the dialog is
             // created in the host's user-interface language.
-            var language = Utilities.GetCurrentGaldedorLanguage();
+            var language = Utilities.GetCurrentSidexisLanguage();
             Utilities.SetUserLanguage(language);
 
             _viewModel = new ServiceSelectionDialogViewModel(this);

@@ -141,6 +141,12 @@ namespace CommonWPFDialogs.TakeDialog2D
         {
             get
             {
+                // The title with the percentage, set when the progress changed, stays until the
+                // model's title changes.
+                if (_dialogTitle != null)
+                {
+                    return _dialogTitle;
+                }
                 if (_model.WindowTitle != null)
                 {
                     _dialogTitle = _model.WindowTitle;
@@ -194,8 +200,6 @@ namespace CommonWPFDialogs.TakeDialog2D
             if (e.PropertyName == "Progress")
             {
                 OnPropertyChanged("Progress");
-                // The formatted title is stored in _dialogTitle, but the WindowTitle getter
-                // overwrites that field on every read.
                 InitializeDialogTitle();
                 OnPropertyChanged("WindowTitle");
             }
@@ -240,6 +244,7 @@ namespace CommonWPFDialogs.TakeDialog2D
             }
             if (e.PropertyName == "WindowTitle")
             {
+                _dialogTitle = null;
                 OnPropertyChanged("WindowTitle");
             }
             if (e.PropertyName == "DesignAreaText")

@@ -116,6 +116,12 @@ namespace CommonWPFDialogs.TakeDialog3D
         {
             get
             {
+                // The title with the percentage, set when the progress changed, stays until the
+                // model's title changes.
+                if (this._dialogTitle != null)
+                {
+                    return this._dialogTitle;
+                }
                 if (this._model.WindowTitle != null)
                 {
                     this._dialogTitle = this._model.WindowTitle;
@@ -424,6 +430,7 @@ namespace CommonWPFDialogs.TakeDialog3D
 
             if (e.PropertyName == "WindowTitle")
             {
+                this._dialogTitle = null;
                 this.OnPropertyChanged("WindowTitle");
             }
 
@@ -464,6 +471,12 @@ namespace CommonWPFDialogs.TakeDialog3D
             if (e.PropertyName == "IsFacescanEnabled")
             {
                 this.OnPropertyChanged("IsFacescanEnabled");
+            }
+
+            if (e.PropertyName == "IsPan" || e.PropertyName == "IsPanEnabled" || e.PropertyName == "IsPanVisible"
+                || e.PropertyName == "IsRemindCompletion" || e.PropertyName == "IsMinimizedAfterCompletion")
+            {
+                this.OnPropertyChanged(e.PropertyName);
             }
         }
 

@@ -141,12 +141,15 @@ namespace EVTELIO
 			try
 			{
 				//get current language from options
-                Type optMan = Type.GetTypeFromProgID("SIDEXISNG.OptionsManager");
+                // The setting "SIDEXISNG.OptionsManager" names a type that stands in for the COM server.
+                string standIn = ConfigurationManager.AppSettings["SIDEXISNG.OptionsManager"];
+                Type optMan = string.IsNullOrEmpty(standIn) ? Type.GetTypeFromProgID("SIDEXISNG.OptionsManager") : Type.GetType(standIn, true);
                 IOptionsManager myOptions = (IOptionsManager)Activator.CreateInstance(optMan);
 				// A missing option falls back to 1031, and a non-numeric value falls back to 1031
 				// as well.
 				string lcid = myOptions.GetOption("UserLanguage", "1031");
-				Marshal.ReleaseComObject(myOptions);
+				if (Marshal.IsComObject(myOptions))
+					Marshal.ReleaseComObject(myOptions);
 				int intLcid;
 				if (Int32.TryParse(lcid, out intLcid))
 				{

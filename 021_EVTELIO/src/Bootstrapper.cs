@@ -15,6 +15,7 @@ using EVTELIO.Instrumentation.MessageBoxService;
 using EVTELIO.Business.ModuleManager.Contracts;
 using EVTELIO.Presentation.Shell.Contracts;
 using Microsoft.Practices.Unity.Configuration;
+using Unity;
 using System.Configuration;
 using System.Windows.Threading;
 

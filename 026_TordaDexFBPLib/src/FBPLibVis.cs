@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using TordaDex.FBP;
 
 using norvaLin.Services.Reconstruction.FBP;
-using norvaLin.Services.Threading;
+using norvaLin.Utilities.Serialization;
 using norvaLin.Utilities.Logging;
 
 namespace TordaDex.FBPLib
@@ -35,7 +35,7 @@ namespace TordaDex.FBPLib
         {
             m_Logger.Debug("Initialize Begin.");
             m_FBPLib = new FBPLibWrapper();
-            m_FBPLibParams = GenericSerializer<FBPLibParams>.FromXmlStringIgnoreParentName(xmlParameters);
+            m_FBPLibParams = new GenericSerializer<FBPLibParams>().FromXmlStringIgnoreParentName(xmlParameters);
             m_Logger.Debug("InitializeReco.");
 
             if (pInputVolumeParams == null)

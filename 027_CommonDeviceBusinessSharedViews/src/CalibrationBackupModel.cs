@@ -7,7 +7,7 @@ namespace CommonDevice.Business.SharedViews
     using Contracts;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Presentation.SharedViews.Contracts;
     using System.ComponentModel;
 
@@ -57,8 +57,9 @@ namespace CommonDevice.Business.SharedViews
             else if (e.PropertyName == "State")
             {
                 string imagePath;
-                // A state with no image entry leaves the current tree image unchanged.
-                if (StateImages.TryGetValue(State, out imagePath))
+                // A state with no image entry (or a COM id without a state) leaves the current tree
+                // image unchanged.
+                if (State != null && StateImages.TryGetValue(State, out imagePath))
                     TreeViewEntry.ImagePath = imagePath;
                 // "NotAvailable" only disables and "Hidden" only hides; neither resets the other
                 // flag, so any other state is needed to re-enable and show the entry again.

@@ -1,8 +1,3 @@
-internal class DatabaseSettings {
-  public string settingsTarget;
-  public string settingsConnection;
-}
-
 /// <summary>
 /// Size fixes the native footprint at 2 bytes, so the struct is only an opaque slot passed by
 /// pointer; adding managed fields would break the layout the native helpers expect.

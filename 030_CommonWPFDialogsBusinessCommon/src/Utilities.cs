@@ -13,10 +13,13 @@ namespace CommonWPFDialogs.Business.Common
         {
             try
             {
-                Type type = Type.GetTypeFromProgID("SIDEXISNG.OptionsManager");
+                // The setting "SIDEXISNG.OptionsManager" names a type that stands in for the COM server.
+                string standIn = System.Configuration.ConfigurationManager.AppSettings["SIDEXISNG.OptionsManager"];
+                Type type = string.IsNullOrEmpty(standIn) ? Type.GetTypeFromProgID("SIDEXISNG.OptionsManager") : Type.GetType(standIn, true);
                 IOptionsManager optMan = (IOptionsManager)Activator.CreateInstance(type);
                 string sLang = optMan.GetOption("UserLanguage", "1033");
-                Marshal.ReleaseComObject(optMan);
+                if (Marshal.IsComObject(optMan))
+                    Marshal.ReleaseComObject(optMan);
 
                 int lang;
                 if (int.TryParse(sLang, out lang))

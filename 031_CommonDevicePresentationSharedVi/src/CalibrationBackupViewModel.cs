@@ -6,7 +6,7 @@ using EVTELIO.Presentation.Common.Contracts;
 using CommonDevice.Business.SharedViews.Contracts;
 using CommonDevice.Presentation.SharedViews.Contracts;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using CommonDevice.Localization;
 
 namespace CommonDevice.Presentation.SharedViews
@@ -25,8 +25,8 @@ namespace CommonDevice.Presentation.SharedViews
         private readonly ICalibrationBackupModel _model;
 
         /// <summary>
-        /// These command fields are never assigned here, so the handlers below are not wired to any
-        /// command in the shown code.
+        /// Created on first use by StoreCalibrationDataCommand and RestoreCalibrationDataCommand,
+        /// which the view's Store and Restore buttons bind to.
         /// </summary>
         private DelegateCommand<object> _storeCalibrationDataCommand;
         private DelegateCommand<object> _restoreCalibrationDataCommand;
@@ -119,6 +119,16 @@ namespace CommonDevice.Presentation.SharedViews
             {
                 return _model.IsDX11ExchangeVisible;
             }
+        }
+
+        public DelegateCommand<object> StoreCalibrationDataCommand
+        {
+            get { return _storeCalibrationDataCommand ?? (_storeCalibrationDataCommand = new DelegateCommand<object>(OnStoreCalibrationDataExecute, OnStoreCalibrationDataCanExecute)); }
+        }
+
+        public DelegateCommand<object> RestoreCalibrationDataCommand
+        {
+            get { return _restoreCalibrationDataCommand ?? (_restoreCalibrationDataCommand = new DelegateCommand<object>(OnRestoreCalibrationDataExecute, OnRestoreCalibrationDataCanExecute)); }
         }
 
         public string DX11Exchange

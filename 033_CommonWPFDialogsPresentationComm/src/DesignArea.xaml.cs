@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Interactivity;
 using System.Windows.Media.Effects;
 
 namespace CommonWPFDialogs.Presentation.Common

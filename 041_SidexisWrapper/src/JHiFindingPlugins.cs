@@ -143,7 +143,7 @@ namespace SidexisWrapper
 	}
 }
 
-internal class ImageServer : IImageServer, IDisposable
+internal partial class ImageServer : IImageServer, IDisposable
 {
 	#region Members 
 	unsafe CJHiManagerFinding *m_pManager;

@@ -25,6 +25,7 @@ namespace JHiPlanGlobalSettingsPlugins
             {
                 InitializeComponent ();
                 m_bUseADAToothChartLocaleInfo = bUseADAToothChartLocaleInfo;
+                ReadSettings ();
                 NoExceptionThrown = true;
             }
             finally

@@ -177,11 +177,11 @@ namespace Norvalin.Isa.Domain
             copy.SliceThickness = this.SliceThickness;
             copy.Region = Region;
             // Round-trips through ToBinary so the copy keeps the same ticks and DateTimeKind.
-            copy.Timestamp = new DateTime(this.Timestamp.ToBinary());
+            copy.Timestamp = DateTime.FromBinary(this.Timestamp.ToBinary());
 
             copy.ViewStatusMask = this.ViewStatusMask;
-            // ViewStatus must be non-null here, or Clone throws.
-            copy.ViewStatus = ViewStatus.Clone() as ViewStatus;
+            // A finding without a view status gives a clone without one.
+            copy.ViewStatus = (ViewStatus == null) ? null : ViewStatus.Clone() as ViewStatus;
             // Writes the field directly because TextTruncated has no setter; reassigning the
             // already-shortened strings would not set it again.
             copy._textTruncated = TextTruncated; // copy text truncation status as well

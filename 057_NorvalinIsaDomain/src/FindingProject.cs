@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-using Norvalin.IO.DicomData;
-using Norvalin.Data;
-
 namespace Norvalin.Isa.Domain
 {
     /// <summary>

@@ -99,6 +99,11 @@ namespace Norvalin.Isa.Domain
 
 			ViewStatus o_ = new ViewStatus();	
 
+			// base props
+			CopyProperties(o,o_);
+			// ViewsAsArray has just handed over the source's own views; they make way for copies.
+			o_.Views.Clear();
+
 			// Transferfunctions
 			foreach (TransferFunction tf in o.TransferFunctions)
 			{
@@ -132,9 +137,6 @@ namespace Norvalin.Isa.Domain
 				CopyProperties(vw,vw_);
 				o_.Views.Add(vw_);
 			}
-			
-			// base props
-			CopyProperties(o,o_);
 			
 			return o_;
 		}

@@ -186,9 +186,8 @@ namespace Norvalin.Isa.Domain
 
                 System.Xml.XmlElement rootElement = doc.DocumentElement;            
                 
-                // The value that is read here is not assigned, so CurveType stays at its default
-                // after the call.
-                int panCurveType = VolumeScan.GetNodeIntValue(rootElement, "CurveType");
+                // CurveType is read here, as a number, since the serializer skipped it.
+                newPanorama.CurveType = (PanoramaCurve.PanCurveType)VolumeScan.GetNodeIntValue(rootElement, "CurveType");
             }
             catch (Exception)
             {

@@ -315,7 +315,7 @@ namespace norvaLin.Utilities.CDBurn
 
             mediaState = media.MediaState;
 
-            if (mediaState == MediaState.NotFormatted)
+            if (mediaState == MediaState.EraseRequired)
             {
                 throw new Exception(GetResourceString("CDCannotBeUsed"));
             }
@@ -324,8 +324,8 @@ namespace norvaLin.Utilities.CDBurn
             // writable.
             switch (mediaState)
             {
-                case MediaState.FullFormattedNotFinalized:
-                case MediaState.FullFormattedFinalized:
+                case MediaState.NonEmptySession:
+                case MediaState.Finalized:
                     throw new Exception(GetResourceString("CDCannotBeWritten"));
                 default:
                     return true;
@@ -449,17 +449,17 @@ namespace norvaLin.Utilities.CDBurn
             // action switches the bar to marquee.
             switch (eventArgs.CurrentAction)
             {
-                case WriteAction.Validation:
+                case WriteAction.ValidatingMedia:
                 case WriteAction.FormattingMedia:
                 case WriteAction.InitializingHardware:
-                case WriteAction.OptimumPowerCalibration:
+                case WriteAction.CalibratingPower:
                     _OnCDBurnPreparingBurn(eventArgs.RemainingTime);
                     break;
-                case WriteAction.Writing:
+                case WriteAction.WritingData:
                     _OnCDBurnBlockProgress(eventArgs.FinishedBlocks, eventArgs.TotalBlocks);
                     break;
-                case WriteAction.Finalization:
-                case WriteAction.Finished:
+                case WriteAction.Finalizing:
+                case WriteAction.Completed:
                     _OnCDBurnClosingDisc(eventArgs.RemainingTime);
                     break;
                 default:

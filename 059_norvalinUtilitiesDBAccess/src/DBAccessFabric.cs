@@ -1,15 +1,17 @@
 using System.Data;
 using System.Data.OleDb;
+using JetEngine;
 
 namespace norvalin.Utilities.DBAccess
 {
     /// <summary>
-    /// Static factory mapping a provider type name to ADO.NET objects; only szTypeOleDb is
-    /// recognised, and any other name throws ArgumentException.
+    /// Static factory mapping a provider type name to ADO.NET objects; only szTypeOleDb and
+    /// szTypeJetOnPostgreSql (stubs/JetEngine) are recognised; any other name throws ArgumentException.
     /// </summary>
     public class DBAccessFabric
     {
         public static readonly string szTypeOleDb = "OleDb";
+        public static readonly string szTypeJetOnPostgreSql = "JetOnPostgreSql";
 
         private DBAccessFabric() { }
 
@@ -21,6 +23,8 @@ namespace norvalin.Utilities.DBAccess
             // name falls through to the exception.
             if (szConType == szTypeOleDb)
                 dbConRes = new OleDbConnection();
+            else if (szConType == szTypeJetOnPostgreSql)
+                dbConRes = new JetConnection();
             else
                 throw new System.ArgumentException("Unknown connection type: " + szConType, "szConType");
 
@@ -33,6 +37,8 @@ namespace norvalin.Utilities.DBAccess
 
             if (szDaType == szTypeOleDb)
                 dbDa = new OleDbDataAdapter(szQuery, (OleDbConnection)dbCon);
+            else if (szDaType == szTypeJetOnPostgreSql)
+                dbDa = new JetDataAdapter(szQuery, (JetConnection)dbCon);
             else
                 throw new System.ArgumentException("Unknown data adapter type: " + szDaType, "szDaType");
 
@@ -45,6 +51,8 @@ namespace norvalin.Utilities.DBAccess
 
             if (szConType == szTypeOleDb)
                 dbComRes = new OleDbCommand("", (OleDbConnection)dbCon);
+            else if (szConType == szTypeJetOnPostgreSql)
+                dbComRes = new JetCommand("", (JetConnection)dbCon);
             else
                 throw new System.ArgumentException("Unknown connection type: " + szConType, "szConType");
 

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 
-using Logging;
+using norvaLin.Utilities.Logging;
 
 using norvalin.Utilities.DBAccess;
 
@@ -19,9 +19,9 @@ namespace SettingsProvider
 
 		public SettingsDataLayer(string szDatabaseType, string szConnectionstring)
 		{
-			// Only the OLE DB type is accepted, so the positional "?" parameters used by every
-			// query below always match this provider.
-			if (szDatabaseType == DBAccessFabric.szTypeOleDb)
+			// Only the OLE DB type and the Jet stand-in on PostgreSQL are accepted, so the
+			// positional "?" parameters used by every query below always match this provider.
+			if (szDatabaseType == DBAccessFabric.szTypeOleDb || szDatabaseType == DBAccessFabric.szTypeJetOnPostgreSql)
 			{
 				m_szDatabaseType = szDatabaseType;
 				m_szConnectionstring = szConnectionstring;
@@ -245,9 +245,8 @@ namespace SettingsProvider
 				AddParameter(dbCmd, szSettingName);
 				AddParameter(dbCmd, szUsername);
 				object objResult = dbCmd.ExecuteScalar();
-				// The unboxing cast requires the provider to return count(*) as an Int32; another
-				// numeric type throws and is reported as a SettingsProviderException.
-				int iCount = (int)objResult;
+				// Jet returns count(*) as an Int32, PostgreSQL as an Int64.
+				int iCount = Convert.ToInt32(objResult);
 				if (iCount > 0)
 				{
 					bResult = true;

@@ -96,8 +96,8 @@ namespace SettingsProvider
 
                 xmlNodeAttribute                        = xmlNodeSetting.SelectSingleNode("@type");
                 szType                                  = xmlNodeAttribute.Value;
-                // Only settings whose type is "string" carry their text into the row. For any
-                // other type valueString is left null.
+                // Only settings whose type is "string" carry their text into valueString. A bool,
+                // int or double setting fills its typed column instead (see SetTypedValue).
                 if (szType == "string")
                 {
                     szValue                             = xmlNodeSetting.InnerText;
@@ -109,6 +109,7 @@ namespace SettingsProvider
                 row["Name"]                             = szName;
                 row["Type"]                             = szType;
                 row["valueString"]                      = szValue;
+                SetTypedValue( row, "value", szType, xmlNodeSetting.InnerText );
             }
 
             // The count of matching setting elements. It is 0 when the registered object or its
@@ -184,8 +185,10 @@ namespace SettingsProvider
                 row                                     = settings.Rows.Add( new object[]{} );
                 row["Name"]                             = szName;
                 row["Type"]                             = szType;
-                // The text goes into UserValueString. The default value columns stay DBNull.
+                // The text goes into UserValueString, or a typed user column. The default value
+                // columns stay DBNull.
                 row["UserValueString"]                  = szValue;
+                SetTypedValue( row, "UserValue", szType, xmlNodeSetting.InnerText );
             }
 
             return iNumberOfSettings;
@@ -357,7 +360,88 @@ namespace SettingsProvider
         }
 
 
+        /// <summary>
+        /// True when the registered object has a default setting of this name.
+        /// </summary>
+        public bool HasDefaultSetting( String szRegisteredObject, String szSettingName )
+        {
+            String          szXPath;
+
+            szXPath         = "/hiVisSettings/hiVisDefaultSettings/registeredObjects/registeredObject[@name='";
+            szXPath        += szRegisteredObject;
+            szXPath        += "']/setting[@name='";
+            szXPath        += szSettingName;
+            szXPath        += "']";
+
+            return m_xmlDoc.SelectSingleNode( szXPath ) != null;
+        }
+
+        /// <summary>
+        /// Removes every setting element of this name for the user and registered object.
+        /// </summary>
+        public void DeleteUserSetting( String szUsername, String szRegisteredObject, String szSettingName )
+        {
+            String          szXPath;
+
+            szXPath         = "/hiVisSettings/hiVisUserSettings/user[@name='";
+            szXPath        += szUsername;
+            szXPath        += "']/registeredObjects/registeredObject[@name='";
+            szXPath        += szRegisteredObject;
+            szXPath        += "']/setting[@name='";
+            szXPath        += szSettingName;
+            szXPath        += "']";
+
+            RemoveNodes( szXPath );
+        }
+
+        /// <summary>
+        /// Removes the user's registeredObject element of this name with all its settings.
+        /// </summary>
+        public void DeleteUserSettings( String szUsername, String szRegisteredObject )
+        {
+            String          szXPath;
+
+            szXPath         = "/hiVisSettings/hiVisUserSettings/user[@name='";
+            szXPath        += szUsername;
+            szXPath        += "']/registeredObjects/registeredObject[@name='";
+            szXPath        += szRegisteredObject;
+            szXPath        += "']";
+
+            RemoveNodes( szXPath );
+        }
+
+
         // -------- Internal Methods -----------------------
+
+        private void RemoveNodes( String szXPath )
+        {
+            XmlNodeList     wholeNodeList   = m_xmlDoc.SelectNodes( szXPath );
+            // Count reads the whole list before the first node leaves the document.
+            for (int i = wholeNodeList.Count - 1; i >= 0; i--)
+            {
+                wholeNodeList[i].ParentNode.RemoveChild( wholeNodeList[i] );
+            }
+        }
+
+        /// <summary>
+        /// Puts the text of a bool, int or double setting into its typed column (szPrefix + "Bool",
+        /// "Int" or "Double"), read back as the insert and update methods write it.
+        /// </summary>
+        private static void SetTypedValue( DataRow row, String szPrefix, String szType, String szText )
+        {
+            if (szType == "bool")
+            {
+                row[szPrefix + "Bool"]      = bool.Parse( szText );
+            }
+            else if (szType == "int")
+            {
+                row[szPrefix + "Int"]       = int.Parse( szText );
+            }
+            else if (szType == "double")
+            {
+                row[szPrefix + "Double"]    = double.Parse( szText );
+            }
+        }
 
         private void UpdateUserSettingsInternal( String szUsername, String szRegisteredObject, String szSettingName, String szSettingValue )
         {

@@ -358,8 +358,8 @@ namespace Norvalin.Utils.Cddvd
                 {
                     // Two enum ranges count as DVD, so the MediaType member order must keep these
                     // range bounds valid.
-                    if ((mt >= MediaType.DVD_PLUS_RW && mt <= MediaType.DVD_ROM) ||
-                        (mt >= MediaType.DISK_LAY_R && mt <= MediaType.HD_DVD_ROM)
+                    if ((mt >= MediaType.DVDROM && mt <= MediaType.DVDDASHR_DUALLAYER) ||
+                        (mt >= MediaType.DVDPLUSRW_DUALLAYER && mt <= MediaType.HDDVDRAM)
                         )
                     {
                         ret = true;

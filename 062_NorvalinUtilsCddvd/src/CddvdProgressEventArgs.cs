@@ -6,7 +6,7 @@ namespace Norvalin.Utils.Cddvd
     /// <summary>
     /// Stores parameters for ProgressChanged event.
     /// </summary>
-    public abstract class CddvdProgressEventArgs
+    public abstract class CddvdProgressEventArgs : EventArgs
     {
         /// <summary>
         /// Returns the action.

@@ -5,9 +5,6 @@ using norvaLin.Utilities.CDBurn;
 
 namespace Norvalin.Utils.Cddvd
 {
-    public delegate void CddvdFinishedEventHandler(bool isSucceed);
-    public delegate void CddvdErrorEventHandler(Exception exception);
-
     /// <summary>
     /// Aggregator class to get information about the databurner devices in the system
     /// </summary>
@@ -25,7 +22,7 @@ namespace Norvalin.Utils.Cddvd
             Hashtable writableDevices = new Hashtable();
 
             // Loop through each device available on the system
-            MsftDiscMaster2 discMaster = new MsftDiscMasterClass() as MsftDiscMaster2;
+            MsftDiscMaster2 discMaster = new MsftDiscMaster2Class() as MsftDiscMaster2;
             foreach (string deviceId in discMaster)
             {
                 // This recorder is only used for the writability test. Each device creates its own

@@ -67,7 +67,7 @@ namespace Norvalin.Utils.Cddvd
             Master = master;
             // Each device creates and owns its own recorder. The recorder must be initialized with
             // the system id before any of the property reads below.
-            Recorder = new MsftDiscRecorder2Class() as IDiscRecorder2;
+            Recorder = ComClasses.Create("IMAPI2.MsftDiscRecorder2", () => new MsftDiscRecorder2Class()) as IDiscRecorder2;
             Recorder.InitializeDiscRecorder(systemId);
 
             // Set the properties
@@ -428,7 +428,7 @@ namespace Norvalin.Utils.Cddvd
         private IFileSystemImageResult PrepareImageResult(string sourceDirectory, bool includeBaseDirectory, IDiscFormat2Data writer, bool multiSession)
         {
             // Create a file system image
-            MsftFileSystemImage fileSystemImage = new MsftFileSystemImageClass() as MsftFileSystemImage;
+            MsftFileSystemImage fileSystemImage = ComClasses.Create("IMAPI2FS.MsftFileSystemImage", () => new MsftFileSystemImageClass()) as MsftFileSystemImage;
 
             // Note that we have to do this prior to changing anything else, since being the primary 
             // track, track 1 reflects the value of the property

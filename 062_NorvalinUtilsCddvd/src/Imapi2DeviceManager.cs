@@ -22,7 +22,7 @@ namespace Norvalin.Utils.Cddvd
         {
             // Throws if the IMAPI v2 COM class is unavailable, which
             // CreateBestPossibleDeviceManager relies on for its fallback.
-            _discMaster = new MsftDiscMaster2Class();
+            _discMaster = (IDiscMaster2)ComClasses.Create("IMAPI2.MsftDiscMaster2", () => new MsftDiscMaster2Class());
         }
         #endregion
 

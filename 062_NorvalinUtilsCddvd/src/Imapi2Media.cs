@@ -30,7 +30,7 @@ namespace Norvalin.Utils.Cddvd
         {
             try
             {
-                DataWriter = new MsftDiscFormat2DataClass();
+                DataWriter = (IDiscFormat2Data)ComClasses.Create("IMAPI2.MsftDiscFormat2Data", () => new MsftDiscFormat2DataClass());
                 // The recorder must be assigned before any media queries.
                 DataWriter.Recorder = recorder;
             }

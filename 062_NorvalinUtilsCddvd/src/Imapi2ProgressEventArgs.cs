@@ -5,48 +5,6 @@ using norvaLin.Utilities.CDBurn;
 namespace Norvalin.Utils.Cddvd
 {
     /// <summary>
-    /// Delegate event object for Progress events
-    /// </summary>
-    /// <param name="eventArgs">CddvdProgressEventArgs</param>
-    public delegate void CddvdProgressEventHandler(CddvdProgressEventArgs eventArgs);
-
-    /// <summary>
-    /// Event delegate arguments for data-recorder operations
-    /// </summary>
-    public abstract class CddvdProgressEventArgs: EventArgs
-    {
-        /// <summary>
-        /// Gets the current write action
-        /// </summary>
-        public abstract WriteAction CurrentAction { get; }
-
-        /// <summary>
-        /// Gets number of elapsed milliseconds since the current operation began
-        /// </summary>
-        public abstract int ElapsedTime { get; }
-
-        /// <summary>
-        /// Gets estimated total number of milliseconds for the current operation to complete
-        /// </summary>
-        public abstract int TotalTime { get; }
-
-        /// <summary>
-        /// Gets number of milliseconds remaining before the current operation is complete
-        /// </summary>
-        public abstract int RemainingTime { get; }
-
-        /// <summary>
-        /// Gets the total number of sectors on the media
-        /// </summary>
-        public abstract int TotalBlocks { get; }
-
-        /// <summary>
-        /// Gets the number of sectors completed
-        /// </summary>
-        public abstract int FinishedBlocks { get; }
-    }
-
-    /// <summary>
     /// Event delegate arguments for Imapi2
     /// </summary>
     internal sealed class Imapi2ProgressEventArgs : CddvdProgressEventArgs

@@ -269,9 +269,7 @@ namespace Evvovik.Export
             {
                 throw new ArgumentException("Can not return a slice before reconstructing a volume.");
             }
-            // The upper bound allows index == GetSliceCount(). For example, with 10 slices, index
-            // 10 passes this check.
-            if (index < 0 || index > reco.GetSliceCount()) {
+            if (index < 0 || index >= reco.GetSliceCount()) {
                 throw new ArgumentOutOfRangeException("Index out of range.");
             }
             byte[] res = reco.GetSlice(index);
@@ -294,7 +292,7 @@ namespace Evvovik.Export
             // The same bounds check is used here as in the byte[] overload. This COM-visible
             // version returns the data through a ref Object, so script and late-bound clients can
             // receive it.
-            if (index < 0 || index > reco.GetSliceCount()) {
+            if (index < 0 || index >= reco.GetSliceCount()) {
                 throw new ArgumentOutOfRangeException("Index out of range.");
             }
             byte[] res = reco.GetSlice(index);

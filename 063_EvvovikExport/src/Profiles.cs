@@ -202,7 +202,7 @@ namespace Evvovik.Export
         /// </summary>
         private static void CopyProfilesToPluginDirectory(String dir)
         {
-            if (File.Exists(dir + @"ExportLib\Profiles.xml"))
+            if (File.Exists(Path.Combine(dir, "ExportLib", "Profiles.xml")))
             {
                 try
                 {
@@ -210,7 +210,7 @@ namespace Evvovik.Export
                 }
                 catch (Exception)
                 {
-                    if (File.Exists(dir + @"ExportLib\Profiles.xml"))
+                    if (File.Exists(Path.Combine(dir, "ExportLib", "Profiles.xml")))
                     {
                         File.Delete(dir + @"ExportLib\Profiles.xml");
                     }
@@ -254,7 +254,8 @@ namespace Evvovik.Export
                 sidexisInterface.SetLogger(ExportLib3D.GetLogger());
                 String centralPluginDir = sidexisInterface.GetCentralPluginDir("{BBDACF49-3A13-4494-AB47-AC92A7C69E29}", "GALILEOS");
 
-                if (!File.Exists(centralPluginDir + @"ExportLib\Profiles.xml"))
+                // File.Exists takes no backslash path under Mono, so the path is put together portably.
+                if (!File.Exists(Path.Combine(centralPluginDir, "ExportLib", "Profiles.xml")))
                 {
                     CopyProfilesToPluginDirectory(centralPluginDir);
                 }

@@ -139,8 +139,9 @@ namespace Evvovik.Export
                 string otypename = "SIDEXISNG.Application";
                 // This attaches to an already running instance through the running object table.
                 // It fails when the program is not running, and the caller sees the wrapped
-                // exception.
-                this.iApplication = (NetSidexisNG.IApplication)Marshal.GetActiveObject(otypename);
+                // exception. The setting "SIDEXISNG.Application" names a type that stands in for it.
+                string standIn = System.Configuration.ConfigurationManager.AppSettings[otypename];
+                this.iApplication = (NetSidexisNG.IApplication)(string.IsNullOrEmpty(standIn) ? Marshal.GetActiveObject(otypename) : Activator.CreateInstance(Type.GetType(standIn, true)));
             }
             catch (Exception e)
             {
@@ -165,7 +166,9 @@ namespace Evvovik.Export
             try
             {
                 // connect to Sidexis NG
-                this.iApplication = (NetSidexisNG.IApplication)Marshal.GetActiveObject("SIDEXISNG.Application");
+                // The setting "SIDEXISNG.Application" names a type that stands in for the running object.
+                string standIn = System.Configuration.ConfigurationManager.AppSettings["SIDEXISNG.Application"];
+                this.iApplication = (NetSidexisNG.IApplication)(string.IsNullOrEmpty(standIn) ? Marshal.GetActiveObject("SIDEXISNG.Application") : Activator.CreateInstance(Type.GetType(standIn, true)));
             }
             catch (Exception ex)
             {
@@ -210,7 +213,9 @@ namespace Evvovik.Export
             try
             {
                 string typeName = "SIDEXISNG.OptionsManager";
-                Type t = System.Type.GetTypeFromProgID(typeName);
+                // The setting "SIDEXISNG.OptionsManager" names a type that stands in for the COM server.
+                string standIn = System.Configuration.ConfigurationManager.AppSettings[typeName];
+                Type t = string.IsNullOrEmpty(standIn) ? System.Type.GetTypeFromProgID(typeName) : System.Type.GetType(standIn, true);
                 // A new OptionsManager is created for each call and released right after the path
                 // is read.
                 NetNGOptMan.IOptionsManager optionsManager = (NetNGOptMan.IOptionsManager)Activator.CreateInstance(t);
@@ -218,7 +223,8 @@ namespace Evvovik.Export
                 // get path from options
                 string centralPluginDir = optionsManager.get_CentralPluginDirectory(clsid, requestName);
 
-                Marshal.ReleaseComObject(optionsManager);
+                if (Marshal.IsComObject(optionsManager))
+                    Marshal.ReleaseComObject(optionsManager);
 
                 return centralPluginDir;
             }
@@ -241,13 +247,16 @@ namespace Evvovik.Export
             try
             {
                 string typeName = "SIDEXISNG.OptionsManager";
-                Type t = System.Type.GetTypeFromProgID(typeName);
+                // The setting "SIDEXISNG.OptionsManager" names a type that stands in for the COM server.
+                string standIn = System.Configuration.ConfigurationManager.AppSettings[typeName];
+                Type t = string.IsNullOrEmpty(standIn) ? System.Type.GetTypeFromProgID(typeName) : System.Type.GetType(standIn, true);
                 NetNGOptMan.IOptionsManager optionsManager = (NetNGOptMan.IOptionsManager)Activator.CreateInstance(t);
 
                 // get path from options
                 string logDir = optionsManager.GetOption("LogPath", "");
 
-                Marshal.ReleaseComObject(optionsManager);
+                if (Marshal.IsComObject(optionsManager))
+                    Marshal.ReleaseComObject(optionsManager);
 
 
                 // An empty LogPath option falls back to a "log" folder next to this assembly. Any
@@ -311,7 +320,8 @@ namespace Evvovik.Export
                 (composite).get_Prop(NGTYPEID);
                 if ((composite).get_Prop(NGTYPEID) != ngTypeID)
                 {
-                    Marshal.ReleaseComObject(composite);
+                    if (Marshal.IsComObject(composite))
+                        Marshal.ReleaseComObject(composite);
                     continue;
                 }
 
@@ -356,17 +366,20 @@ namespace Evvovik.Export
 
                 if (component.get_Prop(NGTYPEID) != ngTypeID)
                 {
-                    Marshal.ReleaseComObject(component);
+                    if (Marshal.IsComObject(component))
+                        Marshal.ReleaseComObject(component);
                     continue;
                 }
 
                 // The components collection is released before returning, but the matching
                 // component stays alive for the caller to release.
-                Marshal.ReleaseComObject(components);
+                if (Marshal.IsComObject(components))
+                    Marshal.ReleaseComObject(components);
                 return component;
             }
 
-            Marshal.ReleaseComObject(components);
+            if (Marshal.IsComObject(components))
+                Marshal.ReleaseComObject(components);
 
 
             string err = "Warning in SidexisInterface::GetComponent: could not find component with type id '" + ngTypeID + "'";
@@ -505,7 +518,8 @@ namespace Evvovik.Export
 
                 // The BLOB is released once its data is copied out. The other COM objects are
                 // released in the finally block.
-                Marshal.ReleaseComObject(blob);
+                if (Marshal.IsComObject(blob))
+                    Marshal.ReleaseComObject(blob);
 
                 byte[] bytes = (byte[])obj;
 
@@ -734,6 +748,58 @@ namespace Evvovik.Export
 
         }
 
+        // The takeframe forms read the image Sidexis has active: Sidexis hands the plug-in the
+        // takeframe of that image (ExportLib3D.SetSourceVolume) and keeps it active while exporting.
+
+        public bool CheckCorrectedRawImages(int takeFrameId)
+        {
+            return GetActiveCorrectedRawImage(0) != null;
+        }
+
+        public string GetVolumeDataDescription(int takeFrameId)
+        {
+            return GetVolumeDataDescription();
+        }
+
+        public byte[] GetCorrectedRawImage(int takeFrameId, int index)
+        {
+            return GetActiveCorrectedRawImage(index);
+        }
+
+        /// <summary>
+        /// The takeframe's volume (volumeIndex 0: a takeframe holds one), every zbinning-th slice read.
+        /// </summary>
+        public Volume GetVolume(int takeFrameId, int volumeIndex, int zbinning)
+        {
+            return GetActiveVolume(zbinning);
+        }
+
+        /// <summary>
+        /// The MAR voxel mask stored with the volume, or null when there is none.
+        /// </summary>
+        public byte[] GetVoxelMask(int takeFrameId)
+        {
+            try
+            {
+                NetNGOverlay.IExam exam = (NetNGOverlay.IExam)iApplication.ActiveExam;
+                NetNGOverlay.IImage visit = (NetNGOverlay.IImage)exam.ActiveImage;
+                NetNGOverlay.IComposite composite = GetComposite((NetNGOverlay.IComposites)visit.Composites, NGTYPEID_VOLUME);
+                NetNGOverlay.IComponent component = GetComponent(composite, NGTYPEID_VOXELMASK);
+                NetNGOverlay.BLOB blob = (NetNGOverlay.BLOB)component.get_BLOB(0);
+                object obj = null;
+                blob.GetData(ref obj);
+                return (byte[])obj;
+            }
+            catch (Exception ex)
+            {
+                if (logger != null)
+                {
+                    logger.Debug("No voxel mask in SidexisInterface::GetVoxelMask: " + ex.Message);
+                }
+                return null;
+            }
+        }
+
         private Volume GetVolume(ref NetNGOverlay.IImage image, int zbinning)
         {
             Volume volume = null;
@@ -817,7 +883,8 @@ namespace Evvovik.Export
                     object obj = null;
                     blob.GetData(ref obj);
 
-                    Marshal.ReleaseComObject(blob);
+                    if (Marshal.IsComObject(blob))
+                        Marshal.ReleaseComObject(blob);
 
                     byte[] bytes = (byte[])obj;
 

@@ -242,7 +242,7 @@ namespace Evvovik.Export
             norvaLin.DataController.CephControllerWrapper cephController = new norvaLin.DataController.CephControllerWrapper();
             cephController.SetSlicesParams(volume.width, volume.height, volume.count, volume.voxelsizeX, volume.voxelsizeY, volume.voxelsizeZ);
             cephController.SetVolume(volumeThreadData);
-            cephController.SetDefaultValues(norvaLin.DataController.CephType.CEPH_LR, true);
+            cephController.SetDefaultValues(norvaLin.DataController.CephType.LR, true);
             cephController.SetFlipped(true);
             
             cephController.Compute(volume.voxelsizeX, volume.voxelsizeY, volume.voxelsizeZ, true, true, false);
@@ -275,7 +275,7 @@ namespace Evvovik.Export
             cephController = new norvaLin.DataController.CephControllerWrapper();
             cephController.SetSlicesParams(volume.width, volume.height, volume.count, volume.voxelsizeX, volume.voxelsizeY, volume.voxelsizeZ);
             cephController.SetVolume(volumeThreadData);
-            cephController.SetDefaultValues(norvaLin.DataController.CephType.CEPH_AP, true);
+            cephController.SetDefaultValues(norvaLin.DataController.CephType.AP, true);
             cephController.SetFlipped(true);
             
             cephController.Compute(volume.voxelsizeX, volume.voxelsizeY, volume.voxelsizeZ, true, true, false);

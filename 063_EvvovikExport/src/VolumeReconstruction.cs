@@ -7,6 +7,7 @@ using norvaLin.Services.IO;
 using Microsoft.VisualBasic.Devices;
 
 using norvaLin.Services.Threading;
+using norvaLin.Utilities.Serialization;
 
 
 
@@ -58,7 +59,7 @@ namespace Evvovik.Export
                 string libparams = stat.InnerXml;
 
                 libparams = "<FBPLibParams>" + libparams + "</FBPLibParams>";
-                FBPLibParams properties = GenericSerializer<FBPLibParams>.FromXmlStringIgnoreParentName(libparams);
+                FBPLibParams properties = new GenericSerializer<FBPLibParams>().FromXmlStringIgnoreParentName(libparams);
 
                 // Sequence IDs 50000–59999 mean JALNOTRA and 40000–49999 mean GALILEOS. Other positive
                 // IDs stay UNKNOWN, and a non-positive ID means GALILEOS.
@@ -147,7 +148,7 @@ namespace Evvovik.Export
         {
             try
             {
-                string s = GenericSerializer<FBPLibParams>.GetXmlString(volumeProperties);
+                string s = new GenericSerializer<FBPLibParams>().GetXmlString(volumeProperties);
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(s);
 
@@ -340,7 +341,7 @@ namespace Evvovik.Export
             string libparams = stat.InnerXml;
 
             libparams = "<FBPLibParams>" + libparams + "</FBPLibParams>";
-            volumeProperties = GenericSerializer<FBPLibParams>.FromXmlStringIgnoreParentName(libparams);
+            volumeProperties = new GenericSerializer<FBPLibParams>().FromXmlStringIgnoreParentName(libparams);
 
             // Update timestamp
             volumeProperties.TimeStamp = DateTime.Now.ToString("yyyyMMddHHmm");
@@ -418,7 +419,7 @@ namespace Evvovik.Export
             volumeProperties.RescaleSlope = 1.0 / Math.Pow(2, settings.bitsStored - 12);
             volumeProperties.RescaleIntercept = -1024.0;
 
-            ExportLib3D.GetLogger().Debug("Selected profile: " + GenericSerializer<ExportProfile>.GetXmlString(settings));
+            ExportLib3D.GetLogger().Debug("Selected profile: " + new GenericSerializer<ExportProfile>().GetXmlString(settings));
 
             // Disable parts of the filterchain, if not wanted:
             if (!settings.metalArtifactReduction)
@@ -510,7 +511,7 @@ namespace Evvovik.Export
             }
   
 
-            ExportLib3D.GetLogger().Debug(string.Format("Initialize FBPLib with parameters: ") + GenericSerializer<FBPLibParams>.GetXmlString(volumeProperties));
+            ExportLib3D.GetLogger().Debug(string.Format("Initialize FBPLib with parameters: ") + new GenericSerializer<FBPLibParams>().GetXmlString(volumeProperties));
 
             bool ok = m_FBPLib.InitializeReco(volumeProperties);
             if (!ok)

@@ -3,7 +3,7 @@ using JALNOTRA.Business.ConstAccept2D.COM;
 using JALNOTRA.Business.ConstAccept2D.Contracts;
 using EVTELIO.Instrumentation.Logging.Contracts;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using EVTELIO.Business.Common;
 using JALNOTRA.Presentation.ConstAccept2D.Contracts;
 using Microsoft.Practices.Composite.Regions;
@@ -71,7 +71,7 @@ namespace JALNOTRA.Business.ConstAccept2D
                 string path;
                 // State can be null when the code has no mapping; the image is then left as it
                 // was.
-                if (StateImages.TryGetValue(State, out path))
+                if (State != null && StateImages.TryGetValue(State, out path))
                     TreeViewEntry.ImagePath = path;
 
                 // NotAvailable disables without hiding and Hidden hides without disabling; any
@@ -248,7 +248,7 @@ namespace JALNOTRA.Business.ConstAccept2D
             if (e.PropertyName == "State")
             {
                 string path;
-                if (StateImages.TryGetValue(State, out path))
+                if (State != null && StateImages.TryGetValue(State, out path))
                     TreeViewEntry.ImagePath = path;
                 
                 // NotAvailable only disables and Hidden only hides; other states re-enable and

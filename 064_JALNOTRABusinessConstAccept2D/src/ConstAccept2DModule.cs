@@ -3,7 +3,7 @@ using EVTELIO.Business.Common;
 using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Instrumentation.Logging.Contracts;
 using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.IO;
 using System.Windows;
 using System.Xml;

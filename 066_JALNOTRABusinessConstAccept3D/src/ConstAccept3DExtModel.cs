@@ -7,11 +7,9 @@ namespace JALNOTRA.Business.ConstAccept3D
     using EVTELIO.Instrumentation.MessageBoxService.Contracts;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
-    using Events;
+    using Unity;
     using Contracts;
     using PresentationContracts = JALNOTRA.Presentation.ConstAccept3D.Contracts;
-    using COM = JALNOTRA.Business.ConstAccept3D.COM;
     using JALNOTRA.Localization;
 
     /// <summary>
@@ -35,7 +33,7 @@ namespace JALNOTRA.Business.ConstAccept3D
             Logger.Info("Initializing Acceptance3D");
 
             // register model instance with container
-            Container.RegisterInstance(typeof(ConstAccept3DExtModel), this);
+            Container.RegisterInstance(typeof(IConstAccept3DExtModel), this);
 
             var messageBoxService = Container.Resolve<IMessageBoxService>();
 
@@ -119,7 +117,7 @@ namespace JALNOTRA.Business.ConstAccept3D
             {
                 string imagePath;
                 // An unknown state leaves the previous icon in place.
-                if (StateImages.TryGetValue(State, out imagePath))
+                if (State != null && StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

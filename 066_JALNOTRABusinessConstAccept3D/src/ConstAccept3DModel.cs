@@ -7,11 +7,9 @@ namespace JALNOTRA.Business.ConstAccept3D
     using EVTELIO.Instrumentation.MessageBoxService.Contracts;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
-    using Events;
+    using Unity;
     using Contracts;
     using PresentationContracts = JALNOTRA.Presentation.ConstAccept3D.Contracts;
-    using COM = JALNOTRA.Business.ConstAccept3D.COM;
     using JALNOTRA.Localization;
 
     /// <summary>
@@ -32,7 +30,7 @@ namespace JALNOTRA.Business.ConstAccept3D
         {
             // Registered before anything else so that resolving the concrete type returns this
             // instance, which owns the only connection.
-            Container.RegisterInstance(typeof(ConstAccept3DModel), this);
+            Container.RegisterInstance(typeof(IConstAccept3DModel), this);
             _eventAggregator = eventAggregator;
 
             var messageBoxService = Container.Resolve<IMessageBoxService>();
@@ -164,7 +162,7 @@ namespace JALNOTRA.Business.ConstAccept3D
             {
                 string imagePath;
                 // States without a configured image keep the current tree view icon.
-                if (StateImages.TryGetValue(State, out imagePath))
+                if (State != null && StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

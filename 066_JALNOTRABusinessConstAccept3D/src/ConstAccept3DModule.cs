@@ -1,6 +1,6 @@
 using Microsoft.Practices.Composite.Modularity;
 using Microsoft.Practices.Composite.UnityExtensions;
-using Microsoft.Practices.Unity;
+using Unity;
 using EVTELIO.Business.Common;
 using EVTELIO.Business.Common.Contracts;
 using JALNOTRA.Business.ConstAccept3D.Contracts;

@@ -5,7 +5,7 @@ using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Business.CtrlTake2D.COM;
 using JALNOTRA.Business.CtrlTake2D.Contracts;
 using JALNOTRA.Localization;
@@ -76,7 +76,7 @@ namespace JALNOTRA.Business.CtrlTake2D
             {
                 string iconPath;
                 // A state with no entry in StateImages keeps the previous icon.
-                if (StateImages.TryGetValue(State, out iconPath))
+                if (State != null && StateImages.TryGetValue(State, out iconPath))
                 {
                     TreeViewEntry.ImagePath = iconPath;
                 }

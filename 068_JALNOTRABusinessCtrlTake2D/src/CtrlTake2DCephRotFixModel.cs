@@ -3,8 +3,9 @@ using EVTELIO.Business.Common;
 using EVTELIO.Business.Common.Contracts;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Business.CtrlTake2D.Contracts;
+using JALNOTRA.Localization;
 using JALNOTRA.Business.CtrlTake2D.COM;
 using JALNOTRA.Presentation.CtrlTake2D.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
@@ -60,7 +61,7 @@ namespace JALNOTRA.Business.CtrlTake2D
             {
                 string imagePath;
                 // A state with no configured image keeps the current icon.
-                if (this.StateImages.TryGetValue(State, out imagePath))
+                if (State != null && this.StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }
@@ -196,7 +197,7 @@ namespace JALNOTRA.Business.CtrlTake2D
         {
             get
             {
-                return string.Format("{0} {1}", LangDB.CephRotFixTreeEntryText, LangDB.ControlTakeText);
+                return string.Format("{0} {1}", LangDB.CephRotFixTreeEntryText, LangDB.ControlTakesText);
             }
         }
 

@@ -7,7 +7,7 @@ using System.Xml.XPath;
 using EVTELIO.Business.Common;
 using EVTELIO.Business.Common.Contracts;
 using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Business.CtrlTake2D.Contracts;
 using JALNOTRA.Localization;
 

@@ -3,8 +3,9 @@ using EVTELIO.Business.Common;
 using EVTELIO.Business.Common.Contracts;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Business.CtrlTake2D.Contracts;
+using JALNOTRA.Localization;
 using JALNOTRA.Business.CtrlTake2D.COM;
 using JALNOTRA.Presentation.CtrlTake2D.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
@@ -59,7 +60,7 @@ namespace JALNOTRA.Business.CtrlTake2D
             if (e.PropertyName == "State")
             {
                 string imagePath;
-                if (this.StateImages.TryGetValue(State, out imagePath))
+                if (State != null && this.StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

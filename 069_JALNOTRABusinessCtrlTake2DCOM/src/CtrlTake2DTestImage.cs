@@ -3,7 +3,6 @@ using System.Threading;
 using System.Windows;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
-using JALNOTRA.General.Contracts;
 using EVTELIO.Business.Common;
 using EVTELIO.Instrumentation.Logging.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using JALNOTRA.Business.CtrlTake3D.COM;
@@ -59,7 +59,7 @@ namespace JALNOTRA.Business.CtrlTake3D
             {
                 string imagePath;
                 // An unknown COM state id gives a null name here and TryGetValue throws on it.
-                if (StateImages.TryGetValue(State, out imagePath))
+                if (State != null && StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

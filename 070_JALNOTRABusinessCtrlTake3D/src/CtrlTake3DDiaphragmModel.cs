@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using JALNOTRA.Business.CtrlTake3D.COM;
@@ -60,7 +60,7 @@ namespace JALNOTRA.Business.CtrlTake3D
                 string imagePath;
                 // State is recomputed here; an unmapped COM id gives a null name, which makes
                 // TryGetValue throw.
-                if (StateImages.TryGetValue(State, out imagePath))
+                if (State != null && StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

@@ -3,11 +3,10 @@ using System.Diagnostics;
 using System.IO;
 using System.Xml.XPath;
 using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
 using EVTELIO.Business.Common;
 using EVTELIO.Business.Common.Contracts;
 using JALNOTRA.Business.CtrlTake3D.Contracts;
-using JALNOTRA.Business.CtrlTake3D.Progress;
 using JALNOTRA.Business.SharedViews.Contracts;
 using JALNOTRA.Localization;
 

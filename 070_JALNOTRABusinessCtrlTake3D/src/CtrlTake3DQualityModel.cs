@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using JALNOTRA.Business.CtrlTake3D.COM;
@@ -66,7 +66,7 @@ namespace JALNOTRA.Business.CtrlTake3D
                 string imagePath;
                 // State is read again on each use; a COM id with no mapped name yields null, and a
                 // null key makes TryGetValue throw.
-                if (StateImages.TryGetValue(State, out imagePath))
+                if (State != null && StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

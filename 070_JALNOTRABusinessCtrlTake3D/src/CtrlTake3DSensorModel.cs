@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using JALNOTRA.Business.CtrlTake3D.COM;
@@ -28,7 +28,7 @@ namespace JALNOTRA.Business.CtrlTake3D
             Logger.Info("Initializing CtrlTake3DSensorModel");
             // Registered under the concrete class, not under ICtrlTake3DSensorModel, so resolving
             // the interface does not return this instance.
-            Container.RegisterInstance(typeof(CtrlTake3DSensorModel), this);
+            Container.RegisterInstance(typeof(ICtrlTake3DSensorModel), this);
             
             var messageBoxService = Container.Resolve<IMessageBoxService>();
             Logger.Info("Establishing com-Connection for CtrlTake3DSensor");
@@ -88,7 +88,7 @@ namespace JALNOTRA.Business.CtrlTake3D
                 string imagePath;
                 // A COM state id missing from the configuration gives a null name here, and
                 // TryGetValue throws on a null key.
-                if (StateImages.TryGetValue(State, out imagePath))
+                if (State != null && StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

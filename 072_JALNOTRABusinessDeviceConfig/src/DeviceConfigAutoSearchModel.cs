@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Threading;
 using EVTELIO.Business.Common;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Business.DeviceConfig.Contracts;
 using JALNOTRA.Presentation.DeviceConfig.Contracts;
 using Microsoft.Practices.Composite.Events;
@@ -72,7 +72,7 @@ namespace JALNOTRA.Business.DeviceConfig
 			{
 				string imagePath;
 				// A state without a configured image keeps the previous tree icon.
-				if (StateImages.TryGetValue(State, out imagePath))
+				if (State != null && StateImages.TryGetValue(State, out imagePath))
 				{
 					TreeViewEntry.ImagePath = imagePath;
 				}

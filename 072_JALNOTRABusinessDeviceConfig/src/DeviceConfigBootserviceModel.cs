@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using EVTELIO.Business.Common;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Business.DeviceConfig.Contracts;
 using JALNOTRA.Presentation.DeviceConfig.Contracts;
 using Microsoft.Practices.Composite.Events;
@@ -74,7 +74,7 @@ namespace JALNOTRA.Business.DeviceConfig
 			{
 				string imagePath;
 				// A state without a configured image keeps the previous tree icon.
-				if (StateImages.TryGetValue(State, out imagePath))
+				if (State != null && StateImages.TryGetValue(State, out imagePath))
 				{
 					TreeViewEntry.ImagePath = imagePath;
 				}

@@ -5,7 +5,7 @@ using EVTELIO.Business.Common;
 using EVTELIO.Instrumentation.Logging.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Business.DeviceConfig.COM;
 using JALNOTRA.Business.DeviceConfig.Contracts;
 using JALNOTRA.Presentation.DeviceConfig.Contracts;
@@ -60,7 +60,7 @@ namespace JALNOTRA.Business.DeviceConfig
 			{
 				// A state with no entry in StateImages keeps the previous tree icon.
 				String statePath;
-				if (StateImages.TryGetValue(State, out statePath))
+				if (State != null && StateImages.TryGetValue(State, out statePath))
 				{
 					TreeViewEntry.ImagePath = statePath;
 				}

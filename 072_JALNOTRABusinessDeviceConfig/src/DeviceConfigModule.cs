@@ -9,7 +9,7 @@ using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Business.ModuleManager;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Business.DeviceConfig.Contracts;
 
 using LangDB=JALNOTRA.Localization.LangDB;

@@ -224,8 +224,8 @@ namespace JALNOTRA.Business.DeviceConfig.COM
         public Dispatcher Dispatcher { get; set; }
 
         /// <summary>
-        /// Setting this does not raise PropertyChanged. It turns IsCheckConnection back on for
-        /// every new selection, and -1 means nothing is selected.
+        /// Raises "SelectedDevice", the name the device list listens for. It turns
+        /// IsCheckConnection back on for every new selection, and -1 means nothing is selected.
         /// </summary>
         public int SelectedDeviceIndex
         {
@@ -237,6 +237,7 @@ namespace JALNOTRA.Business.DeviceConfig.COM
             {
                 _selectedDevice = value;
                 IsCheckConnection = true;
+                RaisePropertyChanged("SelectedDevice");
             }
         }
 

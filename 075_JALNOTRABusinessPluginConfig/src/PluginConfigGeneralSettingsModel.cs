@@ -3,7 +3,7 @@ using EVTELIO.Business.Common;
 using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Instrumentation.Logging.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Business.PluginConfig.COM;
 using JALNOTRA.Business.PluginConfig.Contracts;
 using JALNOTRA.Localization;
@@ -62,7 +62,7 @@ namespace JALNOTRA.Business.PluginConfig
             {
                 string path;
                 // A state with no image mapping leaves the current tree image unchanged.
-                if (StateImages.TryGetValue(State, out path))
+                if (State != null && StateImages.TryGetValue(State, out path))
                 {
                     TreeViewEntry.ImagePath = path;
                 }

@@ -4,7 +4,7 @@ using EVTELIO.Business.Common;
 using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Instrumentation.Logging.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Business.PluginConfig.COM;
 using JALNOTRA.Business.PluginConfig.Contracts;
 using JALNOTRA.Localization;
@@ -71,7 +71,7 @@ namespace JALNOTRA.Business.PluginConfig
             else if (e.PropertyName == "State")
             {
                 string path;
-                if (StateImages.TryGetValue(State, out path))
+                if (State != null && StateImages.TryGetValue(State, out path))
                 {
                     TreeViewEntry.ImagePath = path;
                 }

@@ -3,7 +3,7 @@ using EVTELIO.Business.Common;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Business.Reset2D.COM;
 using JALNOTRA.Business.Reset2D.Contracts;
 using JALNOTRA.Localization;
@@ -81,7 +81,7 @@ namespace JALNOTRA.Business.Reset2D
             {
                 string imagePath;
                 // If the state has no image, the previous icon is kept.
-                if (StateImages.TryGetValue(State, out imagePath))
+                if (State != null && StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

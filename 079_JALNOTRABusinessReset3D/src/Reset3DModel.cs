@@ -5,7 +5,7 @@ using EVTELIO.Business.Common;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Presentation.Reset3D.Contracts;
 
 namespace JALNOTRA.Business.Reset3D
@@ -56,7 +56,7 @@ namespace JALNOTRA.Business.Reset3D
             {
                 string imagePath;
                 // A state with no image entry keeps the previous tree image.
-                if (StateImages.TryGetValue(State, out imagePath))
+                if (State != null && StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

@@ -9,7 +9,7 @@ using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
 using JALNOTRA.Business.Reset3D.Contracts;
 using JALNOTRA.Presentation.Reset3D.Contracts;
 

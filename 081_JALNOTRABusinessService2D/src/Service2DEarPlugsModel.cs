@@ -3,7 +3,7 @@ namespace JALNOTRA.Business.Service2D
     using EVTELIO.Business.Common;
     using EVTELIO.Instrumentation.MessageBoxService.Contracts;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using JALNOTRA.Business.Service2D.Contracts;
 	using JALNOTRA.Business.Service2D.COM;
 	using JALNOTRA.Localization;

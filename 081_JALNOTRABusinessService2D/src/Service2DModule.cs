@@ -6,7 +6,7 @@ using System.Xml.XPath;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Modularity;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using EVTELIO.Business.Common;
 using EVTELIO.Business.Common.Contracts;
 using JALNOTRA.Business.Service2D.Contracts;

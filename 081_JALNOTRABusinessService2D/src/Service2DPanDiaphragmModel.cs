@@ -4,7 +4,7 @@ namespace JALNOTRA.Business.Service2D
     using EVTELIO.Business.DesignAreaManager.Contracts;
     using EVTELIO.Instrumentation.MessageBoxService.Contracts;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using JALNOTRA.Business.Service2D.Contracts;
     using JALNOTRA.Business.Service2D.COM;
     using JALNOTRA.Localization;

@@ -5,11 +5,6 @@ using System.Runtime.InteropServices;
 
 namespace JALNOTRA.Business.Service2D.COM
 {
-    [ComVisible(true)]
-    public interface IService2DCephMainBeamEvents
-    {
-
-    }
     /// <summary>
     /// With ClassInterfaceType.None, COM clients reach this object only through
     /// IService2DCephMainBeam. The Guid is its fixed CLSID.

@@ -43,7 +43,7 @@ namespace JALNOTRA.Business.Service2D.COM
     [ComVisible(true)]
     [Guid("505E94A1-2A54-4CD1-B838-FD0B1093BC2F")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IService2DPanSensorEvents
+    public partial interface IService2DPanSensorEvents
     {
         /// <summary>
         /// Event DispIds start at 50, apart from the property range; a sink must use these same

@@ -8,8 +8,7 @@ namespace JALNOTRA.Business.Service2D.COM
     /// <summary>
     /// The interface should be used by external parties such as developers using this Business.Service for automating
     /// </summary>
-    [System.Runtime.InteropServices.ComVisible(true)]
-    public interface IService2DPanSensorEvents
+    public partial interface IService2DPanSensorEvents
     {
 
     }

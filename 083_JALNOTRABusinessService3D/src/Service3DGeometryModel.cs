@@ -9,7 +9,7 @@ using System.Xml.XPath;
 
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using EVTELIO.Business.Common;
 using EVTELIO.Business.Common.Contracts;
@@ -183,6 +183,10 @@ namespace JALNOTRA.Business.Service3D
 			else if (e.PropertyName == "StatusTexts")
 			{ 
 				RaisePropertyChanged("StatusText");
+			}
+			else if (e.PropertyName == "SerialNumbers")
+			{
+				RaisePropertyChanged("SerialNumber");
 			}
             else
             {

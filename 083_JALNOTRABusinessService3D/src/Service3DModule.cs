@@ -9,7 +9,7 @@ using System.Xml;
 using System.Xml.XPath;
 using System.Xml.Schema;
 
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Composite.Regions;
 using Microsoft.Practices.Composite.Modularity;
 using Microsoft.Practices.Composite.Events;

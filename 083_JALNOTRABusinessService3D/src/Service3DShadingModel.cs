@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using EVTELIO.Business.Common;
 using EVTELIO.Instrumentation.Events;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;

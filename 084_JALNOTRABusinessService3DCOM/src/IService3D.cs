@@ -66,25 +66,6 @@ namespace JALNOTRA.Business.Service3D.COM
     }
 
 
-    [ComVisible(true), Guid("DBA301B4-54E2-4492-BD8B-306A686DD682"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface IService3DSensorEvents
-    {
-        // Use numbers 50 - 59 for service 3D sensor events.
-        [DispId(50)]
-        void StartAcquisition();
-
-        [DispId(51)]
-        void SaveData();
-
-        [DispId(52)]
-        void Cancel(int state);
-
-        [DispId(53)]
-        void SetActive();
-
-
-    }
-
     [ComVisible(true), Guid("D6390BC7-4BA6-49A1-B082-12D7905899CE"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IService3DGeometryEvents
     {

@@ -8,7 +8,7 @@ namespace JALNOTRA.Business.SharedViews
 
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 
@@ -76,7 +76,7 @@ namespace JALNOTRA.Business.SharedViews
                 {
                     string imagePath;
                     // States without an entry in StateImages keep the previous tree icon.
-                    if (StateImages.TryGetValue(State, out imagePath))
+                    if (State != null && StateImages.TryGetValue(State, out imagePath))
                         TreeViewEntry.ImagePath = imagePath;
                 }
 

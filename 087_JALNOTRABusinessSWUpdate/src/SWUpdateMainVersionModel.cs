@@ -6,7 +6,7 @@ using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using EVTELIO.Instrumentation.Logging.Contracts;
 using JALNOTRA.Business.SWUpdate.COM;
 using JALNOTRA.Business.SWUpdate.Contracts;

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using EVTELIO.Presentation.Common;
 using EVTELIO.Presentation.Common.Contracts;
 using JALNOTRA.Business.ConstAccept2D.Contracts;
@@ -76,6 +76,11 @@ namespace JALNOTRA.Presentation.ConstAccept2D
             }
         }
         
+        public DelegateCommand<object> StartAcquisitionCommand
+        {
+            get { return _startAcquisitionCommand ?? (_startAcquisitionCommand = new DelegateCommand<object>(ExecuteStartAcquisition, CanExecuteStartAcquisition)); }
+        }
+
         #region StartAcquisition
         private void StartAcquisition()
         {

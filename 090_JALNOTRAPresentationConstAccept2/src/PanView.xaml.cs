@@ -2,7 +2,7 @@ using System;
 using JALNOTRA.Presentation.ConstAccept2D.Contracts;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using EVTELIO.Presentation.Common.Contracts;
 using EVTELIO.Presentation.Common;
 

@@ -5,7 +5,7 @@ using Microsoft.Practices.Composite;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using Microsoft.Practices.Composite.Presentation.Regions;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using EVTELIO.Presentation.Common;
 using JALNOTRA.Presentation.ConstAccept3D.Contracts;
 

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using EVTELIO.Presentation.Common;
 using EVTELIO.Presentation.Common.Contracts;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Business.ConstAccept3D.Contracts;
 using JALNOTRA.Presentation.ConstAccept3D.Contracts;
 
@@ -58,6 +58,11 @@ namespace JALNOTRA.Presentation.ConstAccept3D
         #endregion
 
         #region -- command handle methods --
+
+        public DelegateCommand<object> StartAcquisitionCommand
+        {
+            get { return _startAcquisitionCommand ?? (_startAcquisitionCommand = new DelegateCommand<object>(o => StartAcquisition(), o => CanStartAcquisition())); }
+        }
 
         private void StartAcquisition()
         {

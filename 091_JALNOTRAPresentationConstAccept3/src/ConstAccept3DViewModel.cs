@@ -4,7 +4,7 @@ using EVTELIO.Presentation.Common;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using Microsoft.Practices.Composite.Presentation.Regions;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Business.ConstAccept3D.Contracts;
 using JALNOTRA.Presentation.ConstAccept3D.Contracts;
 
@@ -192,6 +192,16 @@ namespace JALNOTRA.Presentation.ConstAccept3D
             CheckAndSaveCommand.RaiseCanExecuteChanged();
         }
        
+        public DelegateCommand<object> StartAcquisitionCommand
+        {
+            get { return _startAcquisitionCommand ?? (_startAcquisitionCommand = new DelegateCommand<object>(o => StartAcquisition(), o => CanStartAcquisition())); }
+        }
+
+        public DelegateCommand<object> CheckAndSaveCommand
+        {
+            get { return _checkAndSaveCommand ?? (_checkAndSaveCommand = new DelegateCommand<object>(o => CheckAndSave(), o => CanCheckAndSave())); }
+        }
+
         private void StartAcquisition()
         {
             _model.StartAcquisition();

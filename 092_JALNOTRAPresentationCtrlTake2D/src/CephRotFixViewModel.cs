@@ -2,7 +2,7 @@ using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Presentation.Common;
 using EVTELIO.Presentation.Common.Contracts;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Composite.Logging;
 
 using JALNOTRA.Business.CtrlTake2D.Contracts;
@@ -122,6 +122,11 @@ namespace JALNOTRA.Presentation.CtrlTake2D
 		#endregion
 
 		#region Command
+
+		public DelegateCommand<object> StartAcquisitionCommand
+		{
+			get { return _startAcquisitionCommand ?? (_startAcquisitionCommand = new DelegateCommand<object>(o => StartAcquisition(), o => CanStartAcquisition())); }
+		}
 
 		private void StartAcquisition()
 		{

@@ -2,7 +2,7 @@ using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Presentation.Common;
 using EVTELIO.Presentation.Common.Contracts;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Composite.Logging;
 
 using JALNOTRA.Business.CtrlTake2D.Contracts;
@@ -138,6 +138,11 @@ namespace JALNOTRA.Presentation.CtrlTake2D
         private void StartAcquisitionPan()
         {
             _model.StartAcquisitionPan();
+        }
+
+        public DelegateCommand<object> StartAcquisitionCephCommand
+        {
+            get { return _startAcquisitionCephCommand ?? (_startAcquisitionCephCommand = new DelegateCommand<object>(o => StartAcquisitionCeph(), o => CanStartAcquisitionCeph())); }
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Presentation.Common;
 using EVTELIO.Presentation.Common.Contracts;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Composite.Logging;
 
 using JALNOTRA.Business.CtrlTake2D.Contracts;

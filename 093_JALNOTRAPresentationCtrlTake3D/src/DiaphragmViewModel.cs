@@ -1,6 +1,6 @@
 using EVTELIO.Presentation.Common;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.ComponentModel;
 using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Presentation.Common.Contracts;
@@ -76,6 +76,21 @@ namespace JALNOTRA.Presentation.CtrlTake3D {
 			if (e.PropertyName == "IsDebug") {
 				RaisePropertyChanged("IsDebug");
 			}
+		}
+
+		public DelegateCommand<object> StartAcquisition1Command
+		{
+			get { return _startAcquisition1Command ?? (_startAcquisition1Command = new DelegateCommand<object>(OnStartAcquisition1, OnCanStartAcquisition1)); }
+		}
+
+		public DelegateCommand<object> StartAcquisition2Command
+		{
+			get { return _startAcquisition2Command ?? (_startAcquisition2Command = new DelegateCommand<object>(OnStartAcquisition2, OnCanStartAcquisition2)); }
+		}
+
+		public DelegateCommand<object> StartAcquisition3Command
+		{
+			get { return _startAcquisition3Command ?? (_startAcquisition3Command = new DelegateCommand<object>(OnStartAcquisition3, OnCanStartAcquisition3)); }
 		}
 
 		/// <summary>

@@ -1,6 +1,6 @@
 using EVTELIO.Presentation.Common;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.ComponentModel;
 using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Presentation.Common.Contracts;
@@ -57,6 +57,11 @@ namespace JALNOTRA.Presentation.CtrlTake3D {
 			if(e.PropertyName == "IsDebug") {
 				RaisePropertyChanged("IsDebug");
 			}
+		}
+
+		public DelegateCommand<object> StartAcquisitionCommand
+		{
+			get { return _startAcquisitionCommand ?? (_startAcquisitionCommand = new DelegateCommand<object>(OnStartAcquisition, OnCanStartAcquisition)); }
 		}
 
 		private void StartAcquisition() {

@@ -13,7 +13,7 @@ namespace JALNOTRA.Presentation.DeviceConfig
 
     using Microsoft.Practices.Composite;
     using Microsoft.Practices.Composite.Presentation.Commands;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     public partial class BootserviceViewModel : ServiceViewModelBase, IBootserviceViewModel
     {

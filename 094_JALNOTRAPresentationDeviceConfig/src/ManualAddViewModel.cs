@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using EVTELIO.Presentation.Common;
 using EVTELIO.Presentation.Common.Contracts;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Business.DeviceConfig.Contracts;
 using JALNOTRA.Presentation.DeviceConfig.Contracts;
 

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using EVTELIO.Presentation.Common;
 using EVTELIO.Presentation.Common.Contracts;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Business.DeviceConfig.Contracts;
 using JALNOTRA.Presentation.DeviceConfig.Contracts;
 

@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Business.PluginConfig.Contracts;
 using JALNOTRA.Presentation.PluginConfig.Contracts;
 using EVTELIO.Presentation.Common;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using EVTELIO.Presentation.Common;
 using JALNOTRA.Presentation.PluginConfig.Contracts;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Business.PluginConfig.Contracts;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using System.ComponentModel;

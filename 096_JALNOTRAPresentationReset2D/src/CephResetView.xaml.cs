@@ -2,7 +2,7 @@ using System;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Presentation.Reset2D.Contracts;
 using EVTELIO.Presentation.Common;
 using EVTELIO.Presentation.Common.Contracts;

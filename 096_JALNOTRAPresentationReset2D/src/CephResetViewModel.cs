@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using JALNOTRA.Presentation.Reset2D.Contracts;
 using EVTELIO.Presentation.Common.Contracts;

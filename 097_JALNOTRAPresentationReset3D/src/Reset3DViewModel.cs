@@ -3,7 +3,7 @@ using System.Windows.Input;
 using EVTELIO.Presentation.Common;
 using EVTELIO.Presentation.Common.Contracts;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Presentation.Reset3D.Contracts;
 using JALNOTRA.Business.Reset3D.Contracts;
 

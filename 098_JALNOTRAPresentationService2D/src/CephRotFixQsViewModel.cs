@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using EVTELIO.Presentation.Common.Contracts;
 using EVTELIO.Presentation.Common;
 using Microsoft.Practices.Composite.Presentation.Commands;
@@ -195,6 +195,16 @@ namespace JALNOTRA.Presentation.Service2D
           this.RaisePropertyChanged("IsEditControlEnabled");
           break;
       }
+    }
+
+    public DelegateCommand<object> StartAcquisitionCommand
+    {
+        get { return _startAcquisitionCommand ?? (_startAcquisitionCommand = new DelegateCommand<object>(OnStartAcquisitionExecute, OnStartAcquisitionCanExecute)); }
+    }
+
+    public DelegateCommand<object> SaveDataCommand
+    {
+        get { return _saveDataCommand ?? (_saveDataCommand = new DelegateCommand<object>(OnSaveDataExecute, OnSaveDataCanExecute)); }
     }
 
     /// <summary>

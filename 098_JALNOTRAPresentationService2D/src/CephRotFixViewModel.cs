@@ -3,7 +3,7 @@ using System.Windows;
 using Microsoft.Practices.Composite;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Presentation.Common;
@@ -224,6 +224,16 @@ namespace JALNOTRA.Presentation.Service2D
         public DelegateCommand<object> AdjustmentOkCommand
         {
             get { return _adjustmentOkCommand ?? (_adjustmentOkCommand = new DelegateCommand<object>(o => AdjustmentOk())); }
+        }
+
+        public DelegateCommand<object> StartAcquisitionCommand
+        {
+            get { return _startAcquisitionCommand ?? (_startAcquisitionCommand = new DelegateCommand<object>(o => StartAcquisition(), o => CanStartAcquisition())); }
+        }
+
+        public DelegateCommand<object> SaveDataCommand
+        {
+            get { return _saveDataCommand ?? (_saveDataCommand = new DelegateCommand<object>(o => SaveData(), o => CanSaveData())); }
         }
 
         #endregion

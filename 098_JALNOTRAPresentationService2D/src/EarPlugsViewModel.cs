@@ -2,7 +2,7 @@ using System.ComponentModel;
 using EVTELIO.Presentation.Common.Contracts;
 using EVTELIO.Presentation.Common;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Business.Service2D.Contracts;
 using JALNOTRA.Presentation.Service2D.Contracts;
 
@@ -65,6 +65,11 @@ namespace JALNOTRA.Presentation.Service2D
                     RaisePropertyChanged("IsEditControlEnabled");
                     break;
             }
+        }
+
+        public DelegateCommand<object> StartAcquisitionCommand
+        {
+            get { return _startAcquisitionCommand ?? (_startAcquisitionCommand = new DelegateCommand<object>(o => StartAcquisition(), o => CanStartAcquisition())); }
         }
 
         private void StartAcquisition()

@@ -3,7 +3,7 @@ using System.Windows;
 using Microsoft.Practices.Composite;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Presentation.Common;
@@ -271,6 +271,16 @@ namespace JALNOTRA.Presentation.Service2D
         #endregion
 
         #region Private Methods
+
+        public DelegateCommand<object> StartAcquisitionCommand
+        {
+            get { return _startAcquisitionCommand ?? (_startAcquisitionCommand = new DelegateCommand<object>(o => StartAcquisition(), o => CanStartAcquisition())); }
+        }
+
+        public DelegateCommand<object> SaveDataCommand
+        {
+            get { return _saveDataCommand ?? (_saveDataCommand = new DelegateCommand<object>(o => SaveData(), o => CanSaveData())); }
+        }
 
         /// <summary>
         /// Buffered Sx and Sy are pushed to the model before starting, so the acquisition uses the

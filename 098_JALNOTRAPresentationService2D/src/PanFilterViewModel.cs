@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using JALNOTRA.Business.Service2D.Contracts;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using JALNOTRA.Presentation.Service2D.Contracts;
 using EVTELIO.Presentation.Common;
@@ -176,6 +176,16 @@ namespace JALNOTRA.Presentation.Service2D
           break;
           
       }
+    }
+
+    public DelegateCommand<object> StartAcquisitionCommand
+    {
+        get { return _startAcquisitionCommand ?? (_startAcquisitionCommand = new DelegateCommand<object>(OnStartAcquisitionExecute, OnStartAcquisitionCanExecute)); }
+    }
+
+    public DelegateCommand<object> SaveDataCommand
+    {
+        get { return _saveDataCommand ?? (_saveDataCommand = new DelegateCommand<object>(OnSaveDataExecute, OnSaveDataCanExecute)); }
     }
 
     /// <summary>

@@ -1,6 +1,6 @@
 using JALNOTRA.Presentation.Service2D.Contracts;
 using JALNOTRA.Business.Service2D.Contracts;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using EVTELIO.Presentation.Common.Contracts;
 using System.ComponentModel;
 using EVTELIO.Presentation.Common;
@@ -320,6 +320,16 @@ namespace JALNOTRA.Presentation.Service2D
           break;
 
       }
+    }
+
+    public DelegateCommand<object> StartAcquisitionCommand
+    {
+        get { return _startAcquisitionCommand ?? (_startAcquisitionCommand = new DelegateCommand<object>(OnStartAcquisitionExecute, OnStartAcquisitionCanExecute)); }
+    }
+
+    public DelegateCommand<object> SaveDataCommand
+    {
+        get { return _saveDataCommand ?? (_saveDataCommand = new DelegateCommand<object>(OnSaveDataExecute, OnSaveDataCanExecute)); }
     }
 
     /// <summary>

@@ -2,7 +2,7 @@ using EVTELIO.Presentation.Common;
 using EVTELIO.Business.Common.Contracts;
 using JALNOTRA.Presentation.Service3D.Contracts;
 using EVTELIO.Presentation.Common.Contracts;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Business.Service3D.Contracts;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using System.Diagnostics.CodeAnalysis;

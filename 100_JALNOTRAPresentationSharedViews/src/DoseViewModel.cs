@@ -8,7 +8,7 @@ using JALNOTRA.Business.SharedViews.Contracts;
 using JALNOTRA.Presentation.SharedViews.Contracts;
 
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Localization;
 
 namespace JALNOTRA.Presentation.SharedViews {
@@ -81,6 +81,10 @@ namespace JALNOTRA.Presentation.SharedViews {
         }
         #region StartAcquisitionCommand
         private DelegateCommand<object> _startAcquisitionCommand;
+
+        public DelegateCommand<object> StartAcquisitionCommand {
+            get { return _startAcquisitionCommand ?? (_startAcquisitionCommand = new DelegateCommand<object>(ExecuteStartAcquisition, CanExecuteStartAcquisition)); }
+        }
 
         private void StartAcquisition() {
             _model.StartAcquisition();

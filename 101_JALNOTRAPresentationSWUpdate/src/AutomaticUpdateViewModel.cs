@@ -4,7 +4,7 @@ using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Presentation.Common;
 using EVTELIO.Presentation.Common.Contracts;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Business.SWUpdate.Contracts;
 using JALNOTRA.Presentation.SWUpdate.Contracts;
 
@@ -240,6 +240,11 @@ namespace JALNOTRA.Presentation.SWUpdate
                 // Raise CanExecuteChanged of the start command.
                 StartSWUpdateCommand.RaiseCanExecuteChanged();
             }
+        }
+
+        public DelegateCommand<object> StartSWUpdateCommand
+        {
+            get { return _startSWUpdateCommand ?? (_startSWUpdateCommand = new DelegateCommand<object>(o => StartSWUpdate(), o => CanStartSWUpdate())); }
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Presentation.Common;
 using EVTELIO.Presentation.Common.Contracts;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using JALNOTRA.Business.SWUpdate.Contracts;
 using JALNOTRA.Localization;
 using JALNOTRA.Presentation.SWUpdate.Contracts;

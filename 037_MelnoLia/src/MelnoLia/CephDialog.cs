@@ -20,6 +20,79 @@ namespace MelnoLia
         int m_gridspacingY;
         bool m_bNoUpdate;
 
+        /// <summary>
+        /// Opens the dialog on the volume and the ceph controller whose rotation and flip it sets.
+        /// </summary>
+        public unsafe CephDialog(TordaDex.NImage.VolumeImage* pVolume, norvaLin.DataController.CephController* pCephProp)
+        {
+            m_bNoUpdate = true;
+            InitializeComponent();
+            m_pVolume = pVolume;
+            m_pCephProp = pCephProp;
+
+            volSliceViewer.SetVolume(TordaDex.NImage.VolumeImage.GetSlices(pVolume), pVolume->m_LenX, pVolume->m_LenY);
+            volSliceViewer.CurrentSlice = pVolume->m_LenZ / 2;
+            volSliceViewer.CurrentSliceChanged += new EventHandler(volSliceViewer_CurrentSliceChanged);
+
+            // A grid of 10 x 10 cells over the slice; one more line than cells so a shifted grid
+            // still covers it.
+            m_gridcells = 11;
+            m_gridspacingX = Math.Max(1, volSliceViewer.ImageWidth / 10);
+            m_gridspacingY = Math.Max(1, volSliceViewer.ImageHeight / 10);
+
+            // Only the choice for the controller's ceph type is shown.
+            norvaLin.DataController.CephProperties prop = norvaLin.DataController.CInterface.GetProperties(pCephProp);
+            bool bAP = prop.Type == norvaLin.DataController.CephType.AP;
+            groupBoxAP.Visible = labelRotY_AP.Visible = bAP;
+            groupBoxLR.Visible = labelRotY_LR.Visible = !bAP;
+            radioButtonAP.Checked = !prop.Flipped;
+            radioButtonPA.Checked = prop.Flipped;
+            radioButtonLR.Checked = !prop.Flipped;
+            radioButtonRL.Checked = prop.Flipped;
+            rotationControl.Value = new Decimal(pCephProp->m_RotZ);
+            upDownRotY.Value = new Decimal(pCephProp->m_RotY);
+            m_bNoUpdate = false;
+
+            upDownRotY_ValueChanged(null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Every control ends here: hands both angles to the controller, turns the slice view with
+        /// the axial angle and recomputes the ceph preview.
+        /// </summary>
+        private unsafe void upDownRotY_ValueChanged(object sender, EventArgs e)
+        {
+            if (m_bNoUpdate)
+                return;
+
+            norvaLin.DataController.CInterface.SetRotation(m_pCephProp, Decimal.ToDouble(rotationControl.Value), Decimal.ToDouble(upDownRotY.Value));
+            volSliceViewer.Angle = (float)Decimal.ToDouble(rotationControl.Value);
+            volSliceViewer.Refresh();
+            ComputePreview(false);
+        }
+
+        private void buttonHQPreview_Click(object sender, EventArgs e)
+        {
+            ComputePreview(true);
+        }
+
+        private unsafe void ComputePreview(bool bHighQuality)
+        {
+            norvaLin.DataController.CInterface.Compute(m_pCephProp, bHighQuality);
+            imageCeph.Image = norvaLin.DataController.CInterface.GetResultImage(m_pCephProp);
+            imageCeph.Refresh();
+        }
+
+        /// <summary>
+        /// The volume and the controller belong to the caller (GetResult hands the controller
+        /// back), so the dialog only lets go of them.
+        /// </summary>
+        private unsafe void Dispose_Native()
+        {
+            m_pVolume = null;
+            m_pCephProp = null;
+        }
+
         private void buttonOK_Click(object sender, EventArgs e)
         {
             Close();

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using norvaLin.Utilities.CDBurn;
 using norvaLin.Utilities.DotNetUtils;
-using norvaLin.Utilities.SettingsProvider.Inbox;
 using Norvalin.Utils.Cddvd;
 
 namespace BrireFen
@@ -612,12 +611,11 @@ namespace BrireFen
 			LogInfo (eventArgs.ToStringInvariantCulture ());
 			
 			switch (eventArgs.CurrentAction) {
-			case WriteAction.Connecting :
-			case WriteAction.PreparingWrite :
-			case WriteAction.Burning :
+			case WriteAction.Finalizing :
+			case WriteAction.Completed :
 				
-				// m_LastCddvdAction ranks the phases as 1 for buffering, writing and finishing, 2
-				// for blocking, and 3 for connecting, preparing and burning. A transition fires
+				// m_LastCddvdAction ranks the phases as 1 for validating, formatting, initializing
+				// and calibrating, 2 for writing data, and 3 for finalizing and completed. A transition fires
 				// only when the rank rises, so repeated callbacks for the same or a lower phase
 				// start no new step; here the value only ever rises.
 				if (m_LastCddvdAction < 3) {
@@ -627,9 +625,10 @@ namespace BrireFen
 				}
 				break;
 				
-			case WriteAction.Buffering :
-			case WriteAction.Writing :
-			case WriteAction.Finishing :
+			case WriteAction.ValidatingMedia :
+			case WriteAction.FormattingMedia :
+			case WriteAction.InitializingHardware :
+			case WriteAction.CalibratingPower :
 				{
 					if (m_LastCddvdAction < 1) {
 						FireStepBeginEvent (m_CurrentStepId, -1);
@@ -637,7 +636,7 @@ namespace BrireFen
 					}
 					break;
 				}
-			case WriteAction.Blocking :
+			case WriteAction.WritingData :
 				{
 					if (m_LastCddvdAction < 2) {
 						FireStepEndEvent (m_CurrentStepId++, 0);

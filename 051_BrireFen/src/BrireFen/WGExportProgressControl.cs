@@ -7,15 +7,6 @@ using System.Windows.Forms;
 
 namespace BrireFen
 {
-    interface IWGExportStepListener
-    {
-        void OnStepBegin(int step, int totalPrograss);
-        void OnProgress(int progress);
-        void OnStepEnd(int step, int exitCode);
-
-    }
-
-
     public class WGExportProgressControl : UserControl, IWGExportStepListener
     {
         

@@ -23,9 +23,9 @@ namespace Implants
 		/// <param name="szConnectionString"></param>
 		public ImplantDataLayer(string szDatabaseType, string szConnectionString)
 		{
-			// Only the OLE DB type is accepted. Any other type throws before a connection string
-			// is stored, so no object is ever built without one.
-			if(DBAccessFabric.szTypeOleDb==szDatabaseType)
+			// Only the OLE DB type and the Jet stand-in on PostgreSQL are accepted. Any other type
+			// throws before a connection string is stored, so no object is ever built without one.
+			if(DBAccessFabric.szTypeOleDb==szDatabaseType || DBAccessFabric.szTypeJetOnPostgreSql==szDatabaseType)
 			{
 				m_szDatabaseType = szDatabaseType;
 				// The lower-cased search makes the check case-insensitive. A caller's own "OLE DB
@@ -595,9 +595,8 @@ namespace Implants
 				IDbCommand selectCommand  = DBAccessFabric.GetCommandObject(m_szDatabaseType, m_dbCon);
 				selectCommand.CommandText = szQuery;
 
-				// The cast expects the provider to return COUNT(*) as an Int32. Any other type
-				// throws InvalidCastException.
-				int nUserCount = (int)selectCommand.ExecuteScalar();
+				// Jet returns COUNT(*) as an Int32, PostgreSQL as an Int64.
+				int nUserCount = Convert.ToInt32(selectCommand.ExecuteScalar());
 				if(nUserCount>0) bReturn = true;
 				m_dbCon.Close();
 			}
@@ -859,8 +858,8 @@ namespace Implants
 
 				object intResult = selectCommand.ExecuteScalar();
 
-				// This assumes COUNT(*) comes back as Int32, as in IsUserInDB.
-				int intDBStatus = (int)intResult;
+				// COUNT(*) is an Int32 on Jet and an Int64 on PostgreSQL, as in IsUserInDB.
+				int intDBStatus = Convert.ToInt32(intResult);
 				if(intDBStatus > 0)
 				{
 					bReturn = true;

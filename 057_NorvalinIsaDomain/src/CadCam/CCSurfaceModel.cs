@@ -119,9 +119,10 @@ namespace Norvalin.Isa.Domain.CadCam
                 XmlDocument docXmlModel = new XmlDocument();
                 docXmlModel.LoadXml(szXml);
                 XmlElement elem = docXmlModel.DocumentElement;
-                XmlNodeList lstCoveredTeeth = elem.GetElementsByTagName("ArrayOfTooth");
-                // Teeth are read only when exactly one ArrayOfTooth element exists anywhere under
-                // the root. Otherwise the list stays as it was.
+                XmlNodeList lstCoveredTeeth = elem.SelectNodes("ArrayOfTooth");
+                // Teeth are read only when exactly one ArrayOfTooth element lies directly under
+                // the root, so the teeth of nested restorations are not taken for the model's own.
+                // Otherwise the list stays as it was.
                 if (lstCoveredTeeth.Count == 1)
                 {
                     model.CoveredTeeth = Tooth.ToothListFromXml(lstCoveredTeeth[0].OuterXml);

@@ -1,7 +1,7 @@
 namespace norvaLin.DataController
 {
     using norvaLin.Utilities.Logging;
-    using norvaLin.Utilities.Serialization.XmlSerialization;
+    using norvaLin.Utilities.Serialization;
 
     using System;
     using System.Xml.Serialization;

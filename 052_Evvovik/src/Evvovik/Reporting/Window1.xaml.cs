@@ -237,7 +237,7 @@ namespace Evvovik.Reporting
 
             // per default, we get these unless image type is different
             _fid.imagePixelFormat = PixelFormat.Format24bppRgb;
-            _fid.type = FindingImageDescriptor.ImageType.Panoramic;
+            _fid.type = FindingImageDescriptor.ImageType.Panorama;
             _fid.imageHorizontalResolution = _fid.imageVerticalResolution = 96;
             _fid.imageHeight = ConvertMMtoPixel(resolutionY, 96);
             _fid.imageWidth = ConvertMMtoPixel(resolutionX, 96);
@@ -279,7 +279,7 @@ namespace Evvovik.Reporting
             }
 
             // now do 3D MIP
-            _fid.type = FindingImageDescriptor.ImageType.CT3DDentitionMIP;
+            _fid.type = FindingImageDescriptor.ImageType.Volume3D;
             _fid.imageHeight = ConvertMMtoPixel(height3D, 96);
             _fid.imageWidth = ConvertMMtoPixel(width3D, 96);
             // The 3D request lists the slice IDs in the order they were drawn, left to right.
@@ -484,8 +484,6 @@ namespace Evvovik.Reporting
          uxMainWindow.Visibility = Visibility.Visible;
 
          // show windows
-         if (uxMainWindow.ShowActivated)
-            uxMainWindow.ShowDialog();
          ShowDialog();
       }
 
@@ -495,8 +493,6 @@ namespace Evvovik.Reporting
       public void ShowReportingDialog()
       {
          uxMainWindow.Visibility = Visibility.Visible;
-         if (uxMainWindow.ShowActivated)
-            uxMainWindow.ShowDialog();
          ShowDialog();
       }
 

@@ -3,7 +3,7 @@ using System;
 
 namespace Norvalin.IO
 {
-    public class CadCamModelStlReader : CadCamModelIO
+    public partial class CadCamModelStlReader : CadCamModelIO
     {
         private string m_PreparationFileName;
 
@@ -42,7 +42,7 @@ namespace Norvalin.IO
 
             m_OpticalImpression = new CCOpticalImpression();
             m_OpticalImpression.InputScanInformation = new ScanInformation();
-            m_OpticalImpression.InputScanInformation.OriginalSourceFormat = SourceFormat.Stl;
+            m_OpticalImpression.InputScanInformation.OriginalSourceFormat = SourceFormat.SF_STL;
 
             // One empty restoration entry per restoration file keeps indices aligned with
             // LoadRestauration.

@@ -1,0 +1,4 @@
+internal class DatabaseSettings {
+  public string settingsTarget;
+  public string settingsConnection;
+}

@@ -1,0 +1,10 @@
+namespace EVTELIO.Presentation.DesignAreaManager.Contracts
+{
+    public interface IDesignAreaManagerView
+    {
+    }
+
+    public interface IDesignAreaManagerViewModel
+    {
+    }
+}

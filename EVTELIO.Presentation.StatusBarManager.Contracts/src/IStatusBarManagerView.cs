@@ -1,0 +1,10 @@
+namespace EVTELIO.Presentation.StatusBarManager.Contracts
+{
+    public interface IStatusBarManagerView
+    {
+    }
+
+    public interface IStatusBarManagerViewModel
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel;
+using EVTELIO.Business.Common.Contracts;
+
+namespace JALNOTRA.Business.CtrlTake2D.Contracts
+{
+    public interface ICtrlTake2DCephRotFixModel : IModelBase, INotifyPropertyChanged
+    {
+        bool IsDebug { get; }
+        string StatusText { get; }
+        void StartAcquisition();
+        bool IsQuickShot { get; set; }
+        bool IsQuickShotEnabled { get; }
+    }
+}

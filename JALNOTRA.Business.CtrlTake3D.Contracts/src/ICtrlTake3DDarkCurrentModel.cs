@@ -1,0 +1,12 @@
+using System.ComponentModel;
+using EVTELIO.Business.Common.Contracts;
+
+namespace JALNOTRA.Business.CtrlTake3D.Contracts
+{
+    public interface ICtrlTake3DDarkCurrentModel : IModelBase, INotifyPropertyChanged
+    {
+        bool IsDebug { get; }
+        string StatusText { get; }
+        void StartAcquisition();
+    }
+}

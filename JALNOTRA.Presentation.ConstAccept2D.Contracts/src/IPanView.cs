@@ -1,0 +1,6 @@
+namespace JALNOTRA.Presentation.ConstAccept2D.Contracts
+{
+    public interface IPanView
+    {
+    }
+}

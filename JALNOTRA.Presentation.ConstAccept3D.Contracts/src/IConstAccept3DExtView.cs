@@ -1,0 +1,6 @@
+namespace JALNOTRA.Presentation.ConstAccept3D.Contracts
+{
+    public interface IConstAccept3DExtView
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace JALNOTRA.Presentation.CtrlTake2D.Contracts
+{
+    public interface IPanDiaphragmViewModel
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace JALNOTRA.Presentation.CtrlTake3D.Contracts
+{
+    public interface ISensorTestViewModel
+    {
+    }
+}

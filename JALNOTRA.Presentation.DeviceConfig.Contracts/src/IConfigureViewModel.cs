@@ -1,0 +1,9 @@
+namespace JALNOTRA.Presentation.DeviceConfig.Contracts
+{
+    public interface IConfigureViewModel
+    {
+        void IpAddressLostFocus();
+        void StandardGatewayLostFocus();
+        void SubnetMaskLostFocus();
+    }
+}

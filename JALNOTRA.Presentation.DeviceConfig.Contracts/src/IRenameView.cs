@@ -1,0 +1,6 @@
+namespace JALNOTRA.Presentation.DeviceConfig.Contracts
+{
+    public interface IRenameView
+    {
+    }
+}

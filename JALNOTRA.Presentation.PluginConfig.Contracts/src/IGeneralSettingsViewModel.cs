@@ -1,0 +1,7 @@
+namespace JALNOTRA.Presentation.PluginConfig.Contracts
+{
+    public interface IGeneralSettingsViewModel
+    {
+        string DataContainerPath { get; set; }
+    }
+}

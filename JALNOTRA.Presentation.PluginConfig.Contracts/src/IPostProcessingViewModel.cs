@@ -1,0 +1,6 @@
+namespace JALNOTRA.Presentation.PluginConfig.Contracts
+{
+    public interface IPostProcessingViewModel
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace JALNOTRA.Presentation.Reset2D.Contracts
+{
+    public interface ICephResetViewModel
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace JALNOTRA.Presentation.Reset3D.Contracts
+{
+    public interface IReset3DView
+    {
+    }
+}

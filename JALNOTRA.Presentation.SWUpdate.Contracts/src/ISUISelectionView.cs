@@ -1,0 +1,6 @@
+namespace JALNOTRA.Presentation.SWUpdate.Contracts
+{
+    public interface ISUISelectionView
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace JALNOTRA.Presentation.SWUpdate.Contracts
+{
+    public interface ISUISelectionViewModel
+    {
+        string SUIPath { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace JALNOTRA.Presentation.Service2D.Contracts
+{
+    public interface IPanSensorView
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace JALNOTRA.Presentation.Service3D.Contracts
+{
+    public interface IGeometryViewModel
+    {
+    }
+}

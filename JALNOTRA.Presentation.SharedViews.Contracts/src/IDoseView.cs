@@ -1,0 +1,6 @@
+namespace JALNOTRA.Presentation.SharedViews.Contracts
+{
+    public interface IDoseView
+    {
+    }
+}

@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Reflection;
+using System.Threading;
+using EVTELIO.Business.Common;
+using EVTELIO.Instrumentation.Logging.Contracts;
+using EVTELIO.Instrumentation.MessageBoxService.Contracts;
+using JALNOTRA.Business.ConstAccept2D.COM;
+using JALNOTRA.Business.ConstAccept3D.COM;
+using JALNOTRA.Business.SharedViews.COM;
+using Xunit;
+
+namespace JalnotraAcceptance.Tests
+{
+    /// <summary>
+    /// The COM classes through which an external test tool drives the screens: it sets their properties,
+    /// and gets their events (raised on a pool thread) when the user starts, cancels or checks something.
+    /// </summary>
+    public class ComClassTests
+    {
+        private static readonly Type[] ComTypes =
+        {
+            typeof(ConstAccept2DPan), typeof(ConstAccept2DCeph), typeof(ConstAccept3D), typeof(ConstAccept3DExt),
+            typeof(JALNOTRA.Business.CtrlTake2D.COM.CtrlTake2DCephDiaphragm), typeof(JALNOTRA.Business.CtrlTake2D.COM.CtrlTake2DPanDiaphragm),
+            typeof(JALNOTRA.Business.CtrlTake2D.COM.CtrlTake2DCephRotFix), typeof(JALNOTRA.Business.CtrlTake2D.COM.CtrlTake2DPanSymmetry),
+            typeof(JALNOTRA.Business.CtrlTake2D.COM.CtrlTake2DQuality), typeof(JALNOTRA.Business.CtrlTake2D.COM.CtrlTake2DTestImage),
+            typeof(JALNOTRA.Business.CtrlTake3D.COM.CtrlTake3DDarkCurrent), typeof(JALNOTRA.Business.CtrlTake3D.COM.CtrlTake3DDiaphragm),
+            typeof(JALNOTRA.Business.CtrlTake3D.COM.CtrlTake3DQuality), typeof(JALNOTRA.Business.CtrlTake3D.COM.CtrlTake3DSensor),
+            typeof(SharedViews3DDose)
+        };
+
+        public static IEnumerable<object[]> AllComTypes { get { return ComTypes.Select(t => new object[] { t }); } }
+
+        private readonly Log _log = new Log();
+
+        private ComConnectionBase Create(Type type)
+        {
+            return (ComConnectionBase)type.GetConstructor(new[] { typeof(ILogFacade), typeof(IMessageBoxService) })
+                .Invoke(new object[] { _log, null });
+        }
+
+        /// <summary>Subscribes to the event, runs the trigger and returns the arguments the client got.</summary>
+        private static object[] Receive(object com, string eventName, Action trigger)
+        {
+            var ev = com.GetType().GetEvent(eventName);
+            var parameters = ev.EventHandlerType.GetMethod("Invoke").GetParameters()
+                .Select(p => Expression.Parameter(p.ParameterType)).ToArray();
+            var done = new ManualResetEventSlim();
+            object[] seen = null;
+            Action<object[]> record = args => { seen = args; done.Set(); };
+            var handler = Expression.Lambda(ev.EventHandlerType,
+                Expression.Invoke(Expression.Constant(record),
+                    Expression.NewArrayInit(typeof(object), parameters.Select(p => Expression.Convert(p, typeof(object))))),
+                parameters).Compile();
+            ev.AddEventHandler(com, handler);
+            trigger();
+            Assert.True(done.Wait(5000), eventName + " did not reach the client");
+            ev.RemoveEventHandler(com, handler);
+            return seen;
+        }
+
+        private static void Call(object com, string method, params object[] args)
+        {
+            com.GetType().GetMethod(method).Invoke(com, args);
+        }
+
+        [Theory]
+        [MemberData(nameof(AllComTypes))]
+        public void Each_property_the_client_sets_notifies_once_per_change(Type type)
+        {
+            var com = Create(type);
+            var raised = new List<string>();
+            com.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+            // The properties of the class's COM interface: those the client sets.
+            var comNames = type.GetInterfaces().SelectMany(i => i.GetProperties()).Select(p => p.Name);
+            var properties = comNames.Select(type.GetProperty).Where(p => p.CanRead).ToList();
+            Assert.Contains(properties, p => p.Name == "State");
+
+            foreach (var property in properties)
+            {
+                var other = Other(property.PropertyType, property.GetValue(com));
+                raised.Clear();
+                property.SetValue(com, other);
+                Assert.Equal(new[] { property.Name }, raised);
+                Assert.Equal(other, property.GetValue(com));
+
+                raised.Clear();
+                property.SetValue(com, other);
+                Assert.Empty(raised);
+            }
+        }
+
+        private static object Other(Type type, object value)
+        {
+            if (type == typeof(int)) return (int)value + 3;
+            if (type == typeof(double)) return (double)value + 1.5;
+            if (type == typeof(bool)) return !(bool)value;
+            if (type == typeof(string)) return value + "<CEStatusText><Text>x</Text></CEStatusText>";
+            throw new InvalidOperationException(type.Name);
+        }
+
+        [Theory]
+        [MemberData(nameof(AllComTypes))]
+        public void Start_reaches_the_client(Type type)
+        {
+            var com = Create(type);
+            if (type.GetMethod("TriggerAcquisitionPan") != null)
+            {
+                Assert.Empty(Receive(com, "StartAcquisitionPan", () => Call(com, "TriggerAcquisitionPan")));
+                Assert.Empty(Receive(com, "StartAcquisitionCeph", () => Call(com, "TriggerAcquisitionCeph")));
+            }
+            else if (type.GetMethod("TriggerAcquisition").GetParameters().Length == 1)
+            {
+                // The 3D diaphragm screen has three start buttons; the client learns which one.
+                Assert.Equal(new object[] { 2 }, Receive(com, "StartAcquisition", () => Call(com, "TriggerAcquisition", 2)));
+            }
+            else
+            {
+                Assert.Empty(Receive(com, "StartAcquisition", () => Call(com, "TriggerAcquisition")));
+            }
+            Assert.Empty(_log.Errors);
+        }
+
+        [Theory]
+        [MemberData(nameof(AllComTypes))]
+        public void Cancel_reaches_the_client_with_the_current_state(Type type)
+        {
+            var com = Create(type);
+            type.GetProperty("State").SetValue(com, 3);
+            Assert.Equal(new object[] { 3 }, Receive(com, "Cancel", () => Call(com, "TriggerCancel")));
+        }
+
+        [Fact]
+        public void Check_and_save_and_the_check_boxes_reach_the_client_with_their_values()
+        {
+            var com = (ConstAccept3D)Create(typeof(ConstAccept3D));
+            com.Length = 12.5;
+            com.SerialNumber = "SN-4711";
+            com.IsArtefactChecked = true;
+
+            Assert.Equal(new object[] { 12.5, "SN-4711" }, Receive(com, "CheckAndSave", com.TriggerCheckAndSave));
+            Assert.Equal(new object[] { true }, Receive(com, "ArtefactChanged", com.TriggerArtefactChanged));
+            Assert.Equal(new object[] { false }, Receive(com, "DiaphragmBorderChanged", com.TriggerDiaphragmBorderChanged));
+        }
+
+        [Fact]
+        public void The_dose_check_reaches_the_client_with_its_value()
+        {
+            var com = (SharedViews3DDose)Create(typeof(SharedViews3DDose));
+            com.IsDoseCheck = true;
+            Assert.Equal(new object[] { true }, Receive(com, "DoseCheckChanged", com.TriggerDoseCheckChanged));
+        }
+
+        [Fact]
+        public void A_handler_taken_off_gets_no_more_events_and_a_failing_client_is_logged()
+        {
+            var com = (ConstAccept2DPan)Create(typeof(ConstAccept2DPan));
+            var removedCalls = 0;
+            ConstAccept2DPan.MyEventTarget removed = () => Interlocked.Increment(ref removedCalls);
+            com.StartAcquisition += removed;
+            com.StartAcquisition -= removed;
+
+            var failed = new ManualResetEventSlim();
+            com.StartAcquisition += () => { failed.Set(); throw new InvalidOperationException("client gone"); };
+            com.TriggerAcquisition();
+
+            Assert.True(failed.Wait(5000));
+            for (var i = 0; i < 100 && _log.Errors.Count == 0; i++) Thread.Sleep(20);
+            Assert.Equal(0, removedCalls);
+            Assert.Single(_log.Errors);
+            Assert.Contains("client gone", _log.Errors[0]);
+        }
+    }
+}

@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Runtime.InteropServices;
+using System.Threading;
+using EVTELIO.Business.Common;
+using EVTELIO.Instrumentation.Logging.Contracts;
+using EVTELIO.Instrumentation.MessageBoxService.Contracts;
+using JALNOTRA.Business.DeviceConfig.COM;
+using JALNOTRA.Business.PluginConfig.COM;
+using JALNOTRA.Business.Reset2D.COM;
+using Xunit;
+
+namespace JalnotraConfig.Tests
+{
+    /// <summary>
+    /// The COM classes through which the plug-in drives the device configuration, plug-in
+    /// configuration and reset screens: it sets their properties and gets their events (raised on a
+    /// pool thread) when the user leaves a field, saves, resets or cancels.
+    /// </summary>
+    public class ComClassTests
+    {
+        private static readonly Type[] ComTypes =
+        {
+            typeof(DeviceConfigAutoSearch), typeof(DeviceConfigBootservice), typeof(DeviceConfigConfigure),
+            typeof(DeviceConfigManualAdd), typeof(DeviceConfigRename),
+            typeof(PluginConfigGeneralSettings), typeof(PluginConfigPostProcessing),
+            typeof(Reset2DPanReset), typeof(Reset2DCephReset), typeof(JALNOTRA.Business.Reset3D.COM.Reset3D)
+        };
+
+        public static IEnumerable<object[]> AllComTypes { get { return ComTypes.Select(t => new object[] { t }); } }
+
+        private readonly Log _log = new Log();
+
+        private ComConnectionBase Create(Type type)
+        {
+            return (ComConnectionBase)type.GetConstructor(new[] { typeof(ILogFacade), typeof(IMessageBoxService) })
+                .Invoke(new object[] { _log, null });
+        }
+
+        /// <summary>Subscribes to the event, runs the trigger and returns the arguments the client got.</summary>
+        private static object[] Receive(object com, string eventName, Action trigger)
+        {
+            var ev = com.GetType().GetEvent(eventName);
+            var parameters = ev.EventHandlerType.GetMethod("Invoke").GetParameters()
+                .Select(p => Expression.Parameter(p.ParameterType)).ToArray();
+            var done = new ManualResetEventSlim();
+            object[] seen = null;
+            Action<object[]> record = args => { seen = args; done.Set(); };
+            var handler = Expression.Lambda(ev.EventHandlerType,
+                Expression.Invoke(Expression.Constant(record),
+                    Expression.NewArrayInit(typeof(object), parameters.Select(p => Expression.Convert(p, typeof(object))))),
+                parameters).Compile();
+            ev.AddEventHandler(com, handler);
+            trigger();
+            Assert.True(done.Wait(5000), eventName + " did not reach the client");
+            ev.RemoveEventHandler(com, handler);
+            return seen;
+        }
+
+        /// <summary>The name a screen listens for when the client sets the property.</summary>
+        private static string NotifiedName(Type type, string property)
+        {
+            if (property == "EvvovikControlServer") return "SelectedScs";
+            if (type == typeof(PluginConfigPostProcessing))
+            {
+                if (property.StartsWith("SelectedFilter")) return "SelectedFilter";
+                if (property.EndsWith("Pan")) return property.Substring(0, property.Length - 3);
+                if (property.EndsWith("Ceph")) return property.Substring(0, property.Length - 4);
+            }
+            return property;
+        }
+
+        [Theory]
+        [MemberData(nameof(AllComTypes))]
+        public void Each_property_the_client_sets_notifies_once_per_change_under_the_name_the_screen_reads(Type type)
+        {
+            var com = Create(type);
+            var raised = new List<string>();
+            com.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+            var comNames = type.GetInterfaces().Where(i => i.Namespace.StartsWith("JALNOTRA"))
+                .SelectMany(i => i.GetProperties()).Where(p => p.CanWrite).Select(p => p.Name).ToList();
+            Assert.Contains("State", comNames);
+
+            foreach (var property in comNames.Select(type.GetProperty))
+            {
+                var other = Other(property.PropertyType, property.GetValue(com));
+                raised.Clear();
+                property.SetValue(com, other);
+                Assert.Equal(new[] { NotifiedName(type, property.Name) }, raised);
+                Assert.Equal(other, property.GetValue(com));
+
+                raised.Clear();
+                property.SetValue(com, other);
+                // Only the filter slots notify again for the same value.
+                if (property.Name.StartsWith("SelectedFilter"))
+                    Assert.Equal(new[] { "SelectedFilter" }, raised);
+                else
+                    Assert.Empty(raised);
+            }
+        }
+
+        private static object Other(Type type, object value)
+        {
+            if (type == typeof(int)) return (int)value + 3;
+            if (type == typeof(double)) return (double)value + 1.5;
+            if (type == typeof(bool)) return !(bool)value;
+            if (type == typeof(string)) return value + "<CEStatusText><Text>x</Text></CEStatusText>";
+            throw new InvalidOperationException(type.Name);
+        }
+
+        [Theory]
+        [MemberData(nameof(AllComTypes))]
+        public void Every_event_of_the_source_interface_is_an_event_of_the_class(Type type)
+        {
+            var source = (ComSourceInterfacesAttribute)Attribute.GetCustomAttribute(type, typeof(ComSourceInterfacesAttribute));
+            var sourceInterface = Type.GetType(source.Value.Split('\0')[0] + ", " + type.Assembly.FullName, true);
+            foreach (var method in sourceInterface.GetMethods())
+            {
+                var ev = type.GetEvent(method.Name);
+                Assert.NotNull(ev);
+                Assert.Equal(method.GetParameters().Select(p => p.ParameterType),
+                    ev.EventHandlerType.GetMethod("Invoke").GetParameters().Select(p => p.ParameterType));
+            }
+        }
+
+        [Theory]
+        [MemberData(nameof(AllComTypes))]
+        public void Each_trigger_reaches_the_client_cancel_with_the_state(Type type)
+        {
+            var com = Create(type);
+            type.GetProperty("State").SetValue(com, 3);
+            var triggers = type.GetMethods().Where(m => m.Name.StartsWith("Trigger")).ToList();
+            Assert.NotEmpty(triggers);
+            foreach (var trigger in triggers)
+            {
+                var eventName = trigger.Name.Substring("Trigger".Length);
+                var args = trigger.GetParameters().Select(p => (object)true).ToArray();
+                var seen = Receive(com, eventName, () => trigger.Invoke(com, args));
+                if (eventName == "Cancel")
+                    Assert.Equal(new object[] { 3 }, seen);
+                else
+                    Assert.Equal(args, seen);
+            }
+        }
+
+        [Theory]
+        [MemberData(nameof(AllComTypes))]
+        public void A_trigger_without_client_does_nothing_and_a_failing_client_is_logged(Type type)
+        {
+            var com = Create(type);
+            var trigger = type.GetMethod("TriggerSave") ?? type.GetMethod("TriggerSaveData") ?? type.GetMethod("TriggerSaveDataPan");
+            trigger.Invoke(com, null);
+
+            var ev = type.GetEvent(trigger.Name.Substring("Trigger".Length));
+            var failed = new ManualResetEventSlim();
+            var handler = Expression.Lambda(ev.EventHandlerType,
+                Expression.Block(
+                    Expression.Call(Expression.Constant(failed), typeof(ManualResetEventSlim).GetMethod("Set")),
+                    Expression.Throw(Expression.Constant(new InvalidOperationException("client down"))))).Compile();
+            ev.AddEventHandler(com, handler);
+            trigger.Invoke(com, null);
+            Assert.True(failed.Wait(5000));
+            for (int i = 0; i < 100 && _log.Errors.Count == 0; i++) Thread.Sleep(20);
+            Assert.Contains(_log.Errors, e => e.Contains("client down"));
+        }
+
+        /// <summary>
+        /// The auto search's device list, as the UI thread changes it for the client (AddDevice and
+        /// RemoveDevice marshal these calls to the screen's dispatcher, which Mono can't run).
+        /// </summary>
+        [Fact]
+        public void Auto_search_lists_each_found_device_once_and_picks_one()
+        {
+            var search = (DeviceConfigAutoSearch)Create(typeof(DeviceConfigAutoSearch));
+            Assert.True(search.AddDeviceWithDispatcher("Unit A", "192.168.1.20", "192.168.1.1", "255.255.255.0", "00-11-22-33-44-55"));
+            Assert.True(search.AddDeviceWithDispatcher("Unit B", "192.168.1.21", "192.168.1.1", "255.255.255.0", "00-11-22-33-44-66"));
+            Assert.False(search.AddDeviceWithDispatcher("Unit A", "192.168.1.20", "192.168.1.1", "255.255.255.0", "00-11-22-33-44-55"));
+            Assert.Equal(new[] { "Unit A", "Unit B" }, search.Devices.Select(d => d.Name));
+
+            Assert.Equal("", search.SelectedDevice);
+            var raised = new List<string>();
+            search.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+            search.IsCheckConnection = false;
+            search.SelectedDeviceIndex = 1;
+            Assert.Equal("00-11-22-33-44-66", search.SelectedDevice);
+            Assert.True(search.IsCheckConnection);
+            Assert.Contains("SelectedDevice", raised);
+
+            Assert.False(search.RemoveDeviceWithDispatcher("00-00-00-00-00-00"));
+            Assert.True(search.RemoveDeviceWithDispatcher("00-11-22-33-44-55"));
+            Assert.Equal(new[] { "Unit B" }, search.Devices.Select(d => d.Name));
+
+            // A new search starts from an empty list, with or without a client.
+            search.TriggerStartAutoSearch();
+            Assert.Empty(search.Devices);
+        }
+
+        [Fact]
+        public void Control_servers_and_filters_are_appended_as_given()
+        {
+            var manual = (DeviceConfigManualAdd)Create(typeof(DeviceConfigManualAdd));
+            var raised = new List<string>();
+            manual.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+            Assert.True(manual.AddSCS("SCS-1"));
+            Assert.True(manual.AddSCS("SCS-1"));
+            Assert.Equal(new[] { "SCS-1", "SCS-1" }, manual.EvvovikControlServerList);
+            Assert.Equal(new[] { "EvvovikControlServerList", "EvvovikControlServerList" }, raised);
+
+            var post = (PluginConfigPostProcessing)Create(typeof(PluginConfigPostProcessing));
+            Assert.Equal(1, post.AddFilter("none"));
+            Assert.Equal(1, post.AddFilter("unsharp mask"));
+            Assert.Equal(new[] { "none", "unsharp mask" }, post.Filter);
+            post.SelectedFilter2Ceph = 1;
+            Assert.Equal(new[] { 0, 1, 0 }, post.SelectedFilterCeph);
+            Assert.Equal(new[] { 0, 0, 0 }, post.SelectedFilterPan);
+        }
+    }
+}
