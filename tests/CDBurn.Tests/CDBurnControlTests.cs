@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Imapi2.StandIn;
 using norvaLin.Utilities.CDBurn;
 using Norvalin.Utils.Cddvd;
+using TestSupport;
 using Xunit;
 
 namespace CDBurn.Tests

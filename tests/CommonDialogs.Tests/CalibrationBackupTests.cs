@@ -9,6 +9,7 @@ using CommonDevice.Presentation.SharedViews.Contracts;
 using Microsoft.Practices.Composite.Modularity;
 using Unity;
 using Xunit;
+using CalibrationBackupCom = CommonDevice.Business.SharedViews.COM.CalibrationBackup;
 
 namespace CommonDialogs.Tests
 {
@@ -39,7 +40,7 @@ namespace CommonDialogs.Tests
             var model = _fixture.Model();
             // Registered under its class, the model reaches its screen's view model through the interface mapping.
             Assert.Same(model, _fixture.Container.Resolve<ICalibrationBackupModel>());
-            var com = Fixture.Com(model);
+            var com = Fixture.Com<CalibrationBackupCom>(model);
             var changes = new List<string>();
             model.PropertyChanged += (s, e) => changes.Add(e.PropertyName);
             Assert.True(model.IsStoreEnabled && model.IsRestoreEnabled);
@@ -61,7 +62,7 @@ namespace CommonDialogs.Tests
         public void Picked_folders_and_the_exchange_option_go_to_the_tool_and_back()
         {
             var model = _fixture.Model();
-            var com = Fixture.Com(model);
+            var com = Fixture.Com<CalibrationBackupCom>(model);
             var changes = new List<string>();
             model.PropertyChanged += (s, e) => changes.Add(e.PropertyName);
 
@@ -79,28 +80,28 @@ namespace CommonDialogs.Tests
         public void Leaving_the_screen_tells_the_tool_the_state_and_stops_header_updates()
         {
             var model = _fixture.Model();
-            var com = Fixture.Com(model);
+            var com = Fixture.Com<CalibrationBackupCom>(model);
             com.State = 1;
             com.DesignAreaText = "Calibration backup";
 
             model.Activate(_fixture.MainRegion, Fixture.Entry(model).Id);
             Assert.NotNull(_fixture.MainRegion.GetView("CalibrationBackupView"));
-            Assert.Equal("Calibration backup", _fixture.DesignArea.DesignAreaText);
+            Assert.Equal("Calibration backup", _fixture.DesignAreaManager.DesignAreaText);
             com.DesignAreaText = "Storing";
-            Assert.Equal("Storing", _fixture.DesignArea.DesignAreaText);
+            Assert.Equal("Storing", _fixture.DesignAreaManager.DesignAreaText);
 
             int state = -1;
             Fixture.Await(done => com.Cancel += s => { state = s; done(); }, model.Cancel);
             Assert.Equal(1, state);
             com.DesignAreaText = "Other";
-            Assert.Equal("Storing", _fixture.DesignArea.DesignAreaText);
+            Assert.Equal("Storing", _fixture.DesignAreaManager.DesignAreaText);
         }
 
         [Fact]
         public void The_tools_state_sets_the_tree_entry_and_an_unknown_state_enables_it()
         {
             var model = _fixture.Model();
-            var com = Fixture.Com(model);
+            var com = Fixture.Com<CalibrationBackupCom>(model);
 
             com.State = 3;
             Assert.Equal("NotAvailable", model.State);

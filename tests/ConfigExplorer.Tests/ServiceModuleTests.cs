@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.XPath;
-using EVTELIO.Business.COMBase.Contracts;
 using EVTELIO.Business.Common;
 using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Business.DesignAreaManager.Contracts;
@@ -98,7 +97,6 @@ namespace ConfigExplorer.Tests
     {
         private readonly string _configFile = Path.GetTempFileName();
         private readonly Fixture _fixture = new Fixture();
-        private readonly ComObject _com = new ComObject();
         private TestModule _module;
 
         public ServiceModuleTests()
@@ -115,7 +113,6 @@ namespace ConfigExplorer.Tests
                       <STATE Name=""Finished"" ImagePath=""done.png"" COMId=""2""/>
                     </STATES>
                   </module>");
-            _fixture.Container.RegisterInstance<IConfigExplorerCOM>(_com);
             _fixture.ModuleManager.Initialize(_fixture.Container);
             _fixture.ModuleManager.AddModule("Other", "other.xml", false, true);
             _fixture.ModuleManager.AddModule("TestService", _configFile, true, true);

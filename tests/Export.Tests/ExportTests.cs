@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BrireFen;
 using Imapi2.StandIn;
 using Norvalin.Utils.Cddvd;
+using TestSupport;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Reflection;
 using System.Threading;
-using EVTELIO.Business.Common;
-using EVTELIO.Instrumentation.Logging.Contracts;
-using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using JALNOTRA.Business.ConstAccept2D.COM;
 using JALNOTRA.Business.ConstAccept3D.COM;
 using JALNOTRA.Business.SharedViews.COM;
+using TestSupport;
 using Xunit;
 
 namespace JalnotraAcceptance.Tests
@@ -19,7 +16,7 @@ namespace JalnotraAcceptance.Tests
     /// The COM classes through which an external test tool drives the screens: it sets their properties,
     /// and gets their events (raised on a pool thread) when the user starts, cancels or checks something.
     /// </summary>
-    public class ComClassTests
+    public class ComClassTests : ComClassTestBase
     {
         private static readonly Type[] ComTypes =
         {
@@ -33,34 +30,6 @@ namespace JalnotraAcceptance.Tests
         };
 
         public static IEnumerable<object[]> AllComTypes { get { return ComTypes.Select(t => new object[] { t }); } }
-
-        private readonly Log _log = new Log();
-
-        private ComConnectionBase Create(Type type)
-        {
-            return (ComConnectionBase)type.GetConstructor(new[] { typeof(ILogFacade), typeof(IMessageBoxService) })
-                .Invoke(new object[] { _log, null });
-        }
-
-        /// <summary>Subscribes to the event, runs the trigger and returns the arguments the client got.</summary>
-        private static object[] Receive(object com, string eventName, Action trigger)
-        {
-            var ev = com.GetType().GetEvent(eventName);
-            var parameters = ev.EventHandlerType.GetMethod("Invoke").GetParameters()
-                .Select(p => Expression.Parameter(p.ParameterType)).ToArray();
-            var done = new ManualResetEventSlim();
-            object[] seen = null;
-            Action<object[]> record = args => { seen = args; done.Set(); };
-            var handler = Expression.Lambda(ev.EventHandlerType,
-                Expression.Invoke(Expression.Constant(record),
-                    Expression.NewArrayInit(typeof(object), parameters.Select(p => Expression.Convert(p, typeof(object))))),
-                parameters).Compile();
-            ev.AddEventHandler(com, handler);
-            trigger();
-            Assert.True(done.Wait(5000), eventName + " did not reach the client");
-            ev.RemoveEventHandler(com, handler);
-            return seen;
-        }
 
         private static void Call(object com, string method, params object[] args)
         {
@@ -93,15 +62,6 @@ namespace JalnotraAcceptance.Tests
             }
         }
 
-        private static object Other(Type type, object value)
-        {
-            if (type == typeof(int)) return (int)value + 3;
-            if (type == typeof(double)) return (double)value + 1.5;
-            if (type == typeof(bool)) return !(bool)value;
-            if (type == typeof(string)) return value + "<CEStatusText><Text>x</Text></CEStatusText>";
-            throw new InvalidOperationException(type.Name);
-        }
-
         [Theory]
         [MemberData(nameof(AllComTypes))]
         public void Start_reaches_the_client(Type type)
@@ -121,7 +81,7 @@ namespace JalnotraAcceptance.Tests
             {
                 Assert.Empty(Receive(com, "StartAcquisition", () => Call(com, "TriggerAcquisition")));
             }
-            Assert.Empty(_log.Errors);
+            Assert.Empty(Log.Errors);
         }
 
         [Theory]
@@ -168,10 +128,10 @@ namespace JalnotraAcceptance.Tests
             com.TriggerAcquisition();
 
             Assert.True(failed.Wait(5000));
-            for (var i = 0; i < 100 && _log.Errors.Count == 0; i++) Thread.Sleep(20);
+            for (var i = 0; i < 100 && Log.Errors.Count == 0; i++) Thread.Sleep(20);
             Assert.Equal(0, removedCalls);
-            Assert.Single(_log.Errors);
-            Assert.Contains("client gone", _log.Errors[0]);
+            Assert.Single(Log.Errors);
+            Assert.Contains("client gone", Log.Errors[0]);
         }
     }
 }

@@ -1,27 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.Reflection;
-using System.Threading;
-using EVTELIO.Business.COMBase.Contracts;
-using EVTELIO.Business.Common;
-using EVTELIO.Business.Common.Contracts;
-using EVTELIO.Business.DesignAreaManager;
-using EVTELIO.Business.DesignAreaManager.Contracts;
-using EVTELIO.Business.ModuleManager;
-using EVTELIO.Business.ModuleManager.Contracts;
-using EVTELIO.Business.TreeViewManager;
-using EVTELIO.Business.TreeViewManager.Contracts;
-using EVTELIO.Instrumentation.Logging;
-using EVTELIO.Instrumentation.Logging.Contracts;
-using EVTELIO.Instrumentation.MessageBoxService.Contracts;
-using EVTELIO.Presentation.Common.Contracts;
-using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Composite.Presentation.Regions;
-using Microsoft.Practices.Composite.Regions;
+using TestSupport;
 using Unity;
-using Unity.Lifetime;
-using Xunit;
 using Ca2 = JALNOTRA.Presentation.ConstAccept2D.Contracts;
 using Ca3 = JALNOTRA.Presentation.ConstAccept3D.Contracts;
 using Ct2 = JALNOTRA.Presentation.CtrlTake2D.Contracts;
@@ -31,30 +9,15 @@ using Sv = JALNOTRA.Presentation.SharedViews.Contracts;
 namespace JalnotraAcceptance.Tests
 {
     /// <summary>
-    /// The container as ConfigExplorer's start fills it, for what loads under Mono: module manager,
-    /// logging, events, regions with the main region, tree and design area managers, and the models
-    /// mapped as the modules' unity files map them. The WPF views are replaced by one plain object per
-    /// view contract; no IMessageBoxService loads here (its WPF signature), so it resolves to null.
+    /// The container as ConfigExplorer's start fills it, for what loads under Mono (see
+    /// ConfigExplorerFixture), and the models mapped as the modules' unity files map them. The WPF
+    /// views are replaced by one plain object per view contract.
     /// </summary>
-    internal class Fixture
+    internal class Fixture : ConfigExplorerFixture
     {
-        public readonly UnityContainer Container = new UnityContainer();
-        public readonly IRegion MainRegion = new Region { Name = RegionNames.MainRegion };
-
         public Fixture()
         {
-            Container.RegisterType<ICEModuleManager, CEModuleManager>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<ILogManagerFacade, LogManagerFacade>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<IRegionManager, RegionManager>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<TreeViewManagerModule>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<ITreeViewManager, TreeViewManagerModule>();
-            Container.RegisterType<ITreeViewEntry, TreeViewEntry>();
-            Container.RegisterFactory<IMessageBoxService>(c => null);
-            Container.RegisterInstance<IConfigExplorerCOM>(new ComObject());
-            Container.Resolve<IRegionManager>().Regions.Add(MainRegion);
-            Container.RegisterInstance(typeof(IDesignAreaManager), Container.Resolve<DesignAreaManagerModule>());
-            Container.Resolve<ICEModuleManager>().Initialize(Container);
+            ModuleManager.Initialize(Container);
 
             // The models, as in Configuration\*.config of 064, 066, 068, 070.
             Map<JALNOTRA.Business.ConstAccept2D.Contracts.IConstAccept2DPanModel, JALNOTRA.Business.ConstAccept2D.ConstAccept2DPanModel>();
@@ -83,25 +46,10 @@ namespace JalnotraAcceptance.Tests
             Container.RegisterType<TFrom, TTo>();
         }
 
-        public IDesignAreaManager DesignAreaManager { get { return Container.Resolve<IDesignAreaManager>(); } }
-
-        /// <summary>The COM object a model created for itself: what an external test tool attaches to.</summary>
-        public static T Com<T>(object model)
+        /// <summary>The modules' states show the image "&lt;state&gt;.png".</summary>
+        protected override string StateImage(string state)
         {
-            foreach (var field in model.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-                if (field.FieldType == typeof(T)) return (T)field.GetValue(model);
-            throw new InvalidOperationException("no " + typeof(T).Name + " in " + model.GetType().Name);
-        }
-
-        /// <summary>Runs the trigger and waits for the COM event it raises on a pool thread; returns what the handler saw.</summary>
-        public static T Await<T>(Action<Action<T>> subscribe, Action trigger)
-        {
-            var done = new ManualResetEventSlim();
-            var seen = default(T);
-            subscribe(value => { seen = value; done.Set(); });
-            trigger();
-            Assert.True(done.Wait(5000), "the COM event did not arrive");
-            return seen;
+            return state + ".png";
         }
     }
 
@@ -110,22 +58,5 @@ namespace JalnotraAcceptance.Tests
         Ct2.ICephDiaphragmView, Ct2.IPanDiaphragmView, Ct2.ICephRotFixView, Ct2.IPanSymmetryView, Ct2.IQualityView, Ct2.ITestImageView,
         Ct3.IDiaphragmView, Ct3.IQualityView, Ct3.ISensorTestView, Ct3.IDarkCurrentView, Sv.IDoseView
     {
-    }
-
-    internal class ComObject : IConfigExplorerCOM
-    {
-        public bool IsDebug { get; set; }
-        public void TriggerExit() { }
-    }
-
-    /// <summary>Keeps what a COM class logs.</summary>
-    internal class Log : ILogFacade
-    {
-        public readonly List<string> Errors = new List<string>();
-        public void Debug(string message) { }
-        public void Info(string message) { }
-        public void Warn(string message) { }
-        public void Error(string message) { lock (Errors) Errors.Add(message); }
-        public void Fatal(string message) { }
     }
 }

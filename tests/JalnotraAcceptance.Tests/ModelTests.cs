@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using EVTELIO.Business.Common;
@@ -28,26 +27,6 @@ namespace JalnotraAcceptance.Tests
     public class ModelTests
     {
         private readonly Fixture _fixture = new Fixture();
-
-        private static string Shipped(string moduleName, string extension = ".xml")
-        {
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configuration", moduleName + extension);
-        }
-
-        /// <summary>Resolves the model and gives it the shipped states, each with the image "&lt;state&gt;.png".</summary>
-        private ModelBase Model(Type contract, string moduleName)
-        {
-            var model = (ModelBase)_fixture.Container.Resolve(contract);
-            foreach (var state in XDocument.Load(Shipped(moduleName)).Root.Element("STATES").Elements("STATE"))
-                model.AddStateInfo(new ServiceState
-                {
-                    State = (string)state.Attribute("Name"),
-                    ComId = (int)state.Attribute("COMId"),
-                    ImagePath = (string)state.Attribute("Name") + ".png"
-                });
-            model.InitializeTreeViewEntry();
-            return model;
-        }
 
         private static void SetComState(ModelBase model, int comState)
         {
@@ -82,7 +61,7 @@ namespace JalnotraAcceptance.Tests
         [MemberData(nameof(AllModels))]
         public void The_COM_state_sets_the_tree_entry_image_enabled_and_visible(Type contract, string moduleName)
         {
-            var model = Model(contract, moduleName);
+            var model = _fixture.Model(contract, moduleName);
             var entry = model.TreeViewEntry;
             // Registered under its contract: the view model injected with the contract gets this model.
             Assert.Same(model, _fixture.Container.Resolve(contract));
@@ -123,8 +102,8 @@ namespace JalnotraAcceptance.Tests
         public void The_dose_view_takes_its_range_from_the_Dose_sub_configuration_of_its_module()
         {
             var module = _fixture.Container.Resolve<ConstAccept3DModule>();
-            var dose = (Sv.ISharedViewsDoseModel)Model(typeof(Sv.ISharedViewsDoseModel), "AcceptanceConstancy3D");
-            var view = XDocument.Load(Shipped("AcceptanceConstancy3D")).Root.Element("VIEWS").Elements("VIEW")
+            var dose = _fixture.Model<Sv.ISharedViewsDoseModel>("AcceptanceConstancy3D");
+            var view = XDocument.Load(Fixture.Shipped("AcceptanceConstancy3D", ".xml")).Root.Element("VIEWS").Elements("VIEW")
                 .Single(v => (string)v.Attribute("Name") == "Dose");
             module.SubConfigs.Add("Dose", string.Concat(view.Nodes()).Replace("1.2", "0.5").Replace("2.3", "3.5"));
 
@@ -138,7 +117,7 @@ namespace JalnotraAcceptance.Tests
         [Fact]
         public void A_shown_screen_follows_the_client_starts_and_cancels_at_the_client()
         {
-            var pan = (Ca2.IConstAccept2DPanModel)Model(typeof(Ca2.IConstAccept2DPanModel), "AcceptanceConstancy2D");
+            var pan = _fixture.Model<Ca2.IConstAccept2DPanModel>("AcceptanceConstancy2D");
             var com = Fixture.Com<ConstAccept2DPan>(pan);
             com.DesignAreaText = "Pan acceptance";
             pan.DesignAreaImagePath = "pan.png";
@@ -172,7 +151,7 @@ namespace JalnotraAcceptance.Tests
         [Fact]
         public void The_3D_check_and_save_sends_the_entered_length_and_serial_number()
         {
-            var model = (Ca3.IConstAccept3DModel)Model(typeof(Ca3.IConstAccept3DModel), "AcceptanceConstancy3D");
+            var model = _fixture.Model<Ca3.IConstAccept3DModel>("AcceptanceConstancy3D");
             var com = Fixture.Com<ConstAccept3D>(model);
             var raised = new List<string>();
             model.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
@@ -195,7 +174,7 @@ namespace JalnotraAcceptance.Tests
         public void Each_model_the_shipped_unity_file_maps_implements_its_contract(string moduleName)
         {
             // The views and view models are WPF types, which Mono can't load; the models are checked.
-            var types = XDocument.Load(Shipped(moduleName, ".config")).Descendants("type")
+            var types = XDocument.Load(Fixture.Shipped(moduleName, ".config")).Descendants("type")
                 .Where(t => ((string)t.Attribute("mapTo")).Contains(".Business."))
                 .ToList();
             Assert.NotEmpty(types);

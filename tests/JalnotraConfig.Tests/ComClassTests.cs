@@ -4,12 +4,10 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.InteropServices;
 using System.Threading;
-using EVTELIO.Business.Common;
-using EVTELIO.Instrumentation.Logging.Contracts;
-using EVTELIO.Instrumentation.MessageBoxService.Contracts;
 using JALNOTRA.Business.DeviceConfig.COM;
 using JALNOTRA.Business.PluginConfig.COM;
 using JALNOTRA.Business.Reset2D.COM;
+using TestSupport;
 using Xunit;
 
 namespace JalnotraConfig.Tests
@@ -19,7 +17,7 @@ namespace JalnotraConfig.Tests
     /// configuration and reset screens: it sets their properties and gets their events (raised on a
     /// pool thread) when the user leaves a field, saves, resets or cancels.
     /// </summary>
-    public class ComClassTests
+    public class ComClassTests : ComClassTestBase
     {
         private static readonly Type[] ComTypes =
         {
@@ -30,34 +28,6 @@ namespace JalnotraConfig.Tests
         };
 
         public static IEnumerable<object[]> AllComTypes { get { return ComTypes.Select(t => new object[] { t }); } }
-
-        private readonly Log _log = new Log();
-
-        private ComConnectionBase Create(Type type)
-        {
-            return (ComConnectionBase)type.GetConstructor(new[] { typeof(ILogFacade), typeof(IMessageBoxService) })
-                .Invoke(new object[] { _log, null });
-        }
-
-        /// <summary>Subscribes to the event, runs the trigger and returns the arguments the client got.</summary>
-        private static object[] Receive(object com, string eventName, Action trigger)
-        {
-            var ev = com.GetType().GetEvent(eventName);
-            var parameters = ev.EventHandlerType.GetMethod("Invoke").GetParameters()
-                .Select(p => Expression.Parameter(p.ParameterType)).ToArray();
-            var done = new ManualResetEventSlim();
-            object[] seen = null;
-            Action<object[]> record = args => { seen = args; done.Set(); };
-            var handler = Expression.Lambda(ev.EventHandlerType,
-                Expression.Invoke(Expression.Constant(record),
-                    Expression.NewArrayInit(typeof(object), parameters.Select(p => Expression.Convert(p, typeof(object))))),
-                parameters).Compile();
-            ev.AddEventHandler(com, handler);
-            trigger();
-            Assert.True(done.Wait(5000), eventName + " did not reach the client");
-            ev.RemoveEventHandler(com, handler);
-            return seen;
-        }
 
         /// <summary>The name a screen listens for when the client sets the property.</summary>
         private static string NotifiedName(Type type, string property)
@@ -99,15 +69,6 @@ namespace JalnotraConfig.Tests
                 else
                     Assert.Empty(raised);
             }
-        }
-
-        private static object Other(Type type, object value)
-        {
-            if (type == typeof(int)) return (int)value + 3;
-            if (type == typeof(double)) return (double)value + 1.5;
-            if (type == typeof(bool)) return !(bool)value;
-            if (type == typeof(string)) return value + "<CEStatusText><Text>x</Text></CEStatusText>";
-            throw new InvalidOperationException(type.Name);
         }
 
         [Theory]
@@ -162,8 +123,8 @@ namespace JalnotraConfig.Tests
             ev.AddEventHandler(com, handler);
             trigger.Invoke(com, null);
             Assert.True(failed.Wait(5000));
-            for (int i = 0; i < 100 && _log.Errors.Count == 0; i++) Thread.Sleep(20);
-            Assert.Contains(_log.Errors, e => e.Contains("client down"));
+            for (int i = 0; i < 100 && Log.Errors.Count == 0; i++) Thread.Sleep(20);
+            Assert.Contains(Log.Errors, e => e.Contains("client down"));
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Linq;
 using EVTELIO.Business.Common;
-using EVTELIO.Business.Common.Contracts;
 using JALNOTRA.Business.DeviceConfig.COM;
 using JALNOTRA.Business.DeviceConfig.Contracts;
 using JALNOTRA.Business.PluginConfig.COM;
@@ -25,11 +24,6 @@ namespace JalnotraConfig.Tests
     public class ModelTests
     {
         private readonly Fixture _fixture = new Fixture();
-
-        private static ITreeViewEntry Entry(object model)
-        {
-            return ((ModelBase)model).TreeViewEntry;
-        }
 
         /// <summary>Each VIEW of a shipped configuration file, with the contract its module resolves for it.</summary>
         public static IEnumerable<object[]> ShippedViews
@@ -67,8 +61,7 @@ namespace JalnotraConfig.Tests
             Assert.Same(model, _fixture.Container.Resolve(contract));
 
             var states = new Dictionary<int, string>();
-            foreach (var state in XDocument.Load(Fixture.Shipped(module, ".xml")).Descendants("STATE"))
-                model.AddStateInfo(new ServiceState { State = (string)state.Attribute("Name"), ComId = (int)state.Attribute("COMId"), ImagePath = (string)state.Attribute("Name") + ".png" });
+            _fixture.AddStates(model, XDocument.Load(Fixture.Shipped(module, ".xml")));
             var entry = model.InitializeTreeViewEntry();
 
             var com = model.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
@@ -93,7 +86,7 @@ namespace JalnotraConfig.Tests
             var com = Fixture.Com<DeviceConfigBootservice>(model);
 
             Fixture.Await<bool>(done => com.StartBootservice += () => done(true),
-                () => model.Activate(_fixture.MainRegion, Entry(model).Id));
+                () => model.Activate(_fixture.MainRegion, Fixture.Entry(model).Id));
             Assert.Same(_fixture.View, _fixture.MainRegion.GetView("DeviceConfigBootserviceView"));
 
             var raised = new List<string>();
@@ -142,7 +135,7 @@ namespace JalnotraConfig.Tests
             com.AddDeviceWithDispatcher("Unit A", "192.168.1.20", "192.168.1.1", "255.255.255.0", "00-11-22-33-44-55");
 
             Assert.True(Fixture.Await<bool>(done => com.StartAutoSearch += () => done(true),
-                () => model.Activate(_fixture.MainRegion, Entry(model).Id)));
+                () => model.Activate(_fixture.MainRegion, Fixture.Entry(model).Id)));
             Assert.Empty(model.Devices);
             com.AddDeviceWithDispatcher("Unit A", "192.168.1.20", "192.168.1.1", "255.255.255.0", "00-11-22-33-44-55");
 
@@ -204,7 +197,7 @@ namespace JalnotraConfig.Tests
             _fixture.Container.RegisterType<JALNOTRA.Presentation.PluginConfig.Contracts.IPostProcessingView, View>();
             var model = _fixture.Model<IPluginConfigPostProcessingModel>("PluginConfig");
             var com = Fixture.Com<PluginConfigPostProcessing>(model);
-            var entry = Entry(model);
+            var entry = Fixture.Entry(model);
             Assert.Equal(2, entry.SubEntries.Count);
             com.BrightnessPan = 10;
             com.BrightnessCeph = 20;
@@ -233,7 +226,7 @@ namespace JalnotraConfig.Tests
         {
             var model = _fixture.Model<IReset2DPanResetModel>("Reset2D");
             var com = Fixture.Com<Reset2DPanReset>(model);
-            model.Activate(_fixture.MainRegion, Entry(model).Id);
+            model.Activate(_fixture.MainRegion, Fixture.Entry(model).Id);
             Assert.NotNull(_fixture.MainRegion.GetView("PanResetView"));
 
             var raised = new List<string>();
@@ -260,7 +253,7 @@ namespace JalnotraConfig.Tests
 
             var reset3D = _fixture.Model<IReset3DModel>("Reset3D");
             var com3D = Fixture.Com<JALNOTRA.Business.Reset3D.COM.Reset3D>(reset3D);
-            reset3D.Activate(_fixture.MainRegion, Entry(reset3D).Id);
+            reset3D.Activate(_fixture.MainRegion, Fixture.Entry(reset3D).Id);
             reset3D.DAlpha = 0.1;
             Assert.Equal(0.1, Fixture.Await<double>(done => com3D.SaveData += () => done(com3D.DAlpha), reset3D.SaveData));
             Assert.True(Fixture.Await<bool>(done => com3D.ResetAdjustment += () => done(true), reset3D.ResetAdjustment));

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using JALNOTRA.Business.Service2D.COM;
 using JALNOTRA.Business.Service3D.COM;
+using TestSupport;
 using Xunit;
 
 namespace JalnotraService.Tests

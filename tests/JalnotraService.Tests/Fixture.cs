@@ -1,62 +1,25 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
-using EVTELIO.Business.COMBase.Contracts;
-using EVTELIO.Business.Common;
-using EVTELIO.Business.Common.Contracts;
-using EVTELIO.Business.DesignAreaManager;
-using EVTELIO.Business.DesignAreaManager.Contracts;
-using EVTELIO.Business.ModuleManager;
-using EVTELIO.Business.ModuleManager.Contracts;
-using EVTELIO.Business.TreeViewManager;
-using EVTELIO.Business.TreeViewManager.Contracts;
-using EVTELIO.Instrumentation.Logging;
-using EVTELIO.Instrumentation.Logging.Contracts;
-using EVTELIO.Instrumentation.MessageBoxService.Contracts;
-using EVTELIO.Presentation.Common.Contracts;
-using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.Composite.Presentation.Regions;
-using Microsoft.Practices.Composite.Regions;
+using TestSupport;
 using Unity;
-using Unity.Lifetime;
 
 namespace JalnotraService.Tests
 {
     /// <summary>
-    /// The container as the ConfigExplorer start fills it (for the parts that load under Mono), plus a
-    /// module's shipped configuration: its module file is handed to the module manager and the model
-    /// mappings of its unity file are registered. Views are WPF controls, which Mono cannot load, so
-    /// every view interface of the unity file is served by a plain object instead.
+    /// The container as the ConfigExplorer start fills it (for the parts that load under Mono, see
+    /// ConfigExplorerFixture), plus a module's shipped configuration: its module file is handed to the
+    /// module manager and the model mappings of its unity file are registered. Views are WPF controls,
+    /// which Mono cannot load, so every view interface of the unity file is served by a plain object instead.
     /// </summary>
-    internal class Fixture
+    internal class Fixture : ConfigExplorerFixture
     {
-        public readonly UnityContainer Container = new UnityContainer();
-        public readonly IRegion MainRegion = new Region { Name = RegionNames.MainRegion };
-        public readonly ComObject Com = new ComObject();
         public readonly List<string> UnityInterfaces = new List<string>();
 
         public Fixture()
         {
-            Container.RegisterType<ICEModuleManager, CEModuleManager>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<ILogManagerFacade, LogManagerFacade>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<IRegionManager, RegionManager>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<TreeViewManagerModule>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<ITreeViewManager, TreeViewManagerModule>();
-            Container.RegisterType<ITreeViewEntry, TreeViewEntry>();
-            Container.RegisterFactory<IMessageBoxService>(c => null);
-            Container.RegisterInstance<IConfigExplorerCOM>(Com);
-            Container.Resolve<IRegionManager>().Regions.Add(MainRegion);
-            Container.RegisterInstance(typeof(IDesignAreaManager), Container.Resolve<DesignAreaManagerModule>());
-            Container.Resolve<ICEModuleManager>().Initialize(Container);
+            ModuleManager.Initialize(Container);
         }
-
-        public IDesignAreaManager DesignArea { get { return Container.Resolve<IDesignAreaManager>(); } }
 
         /// <summary>
         /// Registers the mappings of the shipped Configuration\name.config (views as plain objects) and
@@ -65,8 +28,7 @@ namespace JalnotraService.Tests
         /// </summary>
         public XDocument Configure(string name)
         {
-            var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configuration");
-            foreach (var type in XDocument.Load(Path.Combine(dir, name + ".config")).Descendants("type"))
+            foreach (var type in XDocument.Load(Shipped(name, ".config")).Descendants("type"))
             {
                 var from = (string)type.Attribute("type");
                 UnityInterfaces.Add(from.Split(',')[0]);
@@ -76,23 +38,7 @@ namespace JalnotraService.Tests
                 else if (fromType != null && !fromType.Name.EndsWith("ViewModel"))
                     Container.RegisterType(fromType, Type.GetType((string)type.Attribute("mapTo"), true));
             }
-            return XDocument.Load(Path.Combine(dir, name + ".xml"));
-        }
-
-        /// <summary>Resolves a model and gives it the states and tree entry of the module configuration, as the module does.</summary>
-        public T Model<T>(XDocument configuration) where T : IModelBase
-        {
-            var model = Container.Resolve<T>();
-            foreach (var state in configuration.Root.Element("STATES").Elements("STATE"))
-                ((ModelBase)(object)model).AddStateInfo(new ServiceState { State = (string)state.Attribute("Name"), ImagePath = "", ComId = (int)state.Attribute("COMId") });
-            model.InitializeTreeViewEntry();
-            return model;
-        }
-
-        /// <summary>The COM object of a model, as the external client reaches it through the running object table.</summary>
-        public static T ComOf<T>(object model)
-        {
-            return (T)model.GetType().GetField("_comConnection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model);
+            return XDocument.Load(Shipped(name, ".xml"));
         }
     }
 
@@ -109,23 +55,5 @@ namespace JalnotraService.Tests
                           : call.MethodBase.Invoke(this, call.Args);
             return new System.Runtime.Remoting.Messaging.ReturnMessage(result, null, 0, call.LogicalCallContext, call);
         }
-    }
-
-    /// <summary>Plays the ConfigExplorer COM object for the modules.</summary>
-    internal class ComObject : IConfigExplorerCOM
-    {
-        public bool IsDebug { get; set; }
-        public void TriggerExit() { }
-    }
-
-    /// <summary>Collects what the COM classes log.</summary>
-    internal class Log : ILogFacade
-    {
-        public readonly List<string> Errors = new List<string>();
-        public void Debug(string message) { }
-        public void Info(string message) { }
-        public void Warn(string message) { }
-        public void Error(string message) { lock (Errors) Errors.Add(message); }
-        public void Fatal(string message) { }
     }
 }

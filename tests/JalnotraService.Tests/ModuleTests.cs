@@ -34,39 +34,40 @@ namespace JalnotraService.Tests
             // Registered under its class, the model reaches its view model through the interface mapping of the unity file.
             Assert.Same(model, _fixture.Container.Resolve<IService2DPanSensorModel>());
 
-            var com = Fixture.ComOf<Service2DPanSensor>(model);
+            var com = Fixture.Com<Service2DPanSensor>(model);
+            // Each event is raised on a pool thread of its own, so only their arrival is checked, not their order.
             var events = new List<string>();
-            var saved = new ManualResetEventSlim();
-            com.SetActive += () => { lock (events) events.Add("SetActive"); };
-            com.StartAcquisition += () => { lock (events) events.Add("Start"); };
-            com.SaveData += () => { lock (events) events.Add("Save"); saved.Set(); };
+            var arrived = new CountdownEvent(3);
+            com.SetActive += () => { lock (events) events.Add("SetActive"); arrived.Signal(); };
+            com.StartAcquisition += () => { lock (events) events.Add("Start"); arrived.Signal(); };
+            com.SaveData += () => { lock (events) events.Add("Save"); arrived.Signal(); };
 
             com.State = 10;
             Assert.Equal("NotAvailable", model.State);
-            Assert.False(model.TreeViewEntry().IsEnabled);
+            Assert.False(Fixture.Entry(model).IsEnabled);
             com.State = 1;
             com.DesignAreaText = "Sensor adjustment";
             com.S2 = 1.5;
-            Assert.True(model.TreeViewEntry().IsEnabled);
+            Assert.True(Fixture.Entry(model).IsEnabled);
             Assert.Equal(1.5, model.S2);
 
-            model.Activate(_fixture.MainRegion, model.TreeViewEntry().Id);
+            model.Activate(_fixture.MainRegion, Fixture.Entry(model).Id);
             Assert.NotNull(_fixture.MainRegion.GetView("PanSensorView"));
-            Assert.Equal("Sensor adjustment", _fixture.DesignArea.DesignAreaText);
+            Assert.Equal("Sensor adjustment", _fixture.DesignAreaManager.DesignAreaText);
             model.S1 = 2;
             model.StartAcquisition();
-            Thread.Sleep(200);
             model.SaveData();
-            Wait(saved);
+            Assert.True(arrived.Wait(5000), "the COM events did not arrive");
             Assert.Equal(2.0, com.S1);
-            Assert.Equal(new[] { "SetActive", "Start", "Save" }, events);
+            events.Sort();
+            Assert.Equal(new[] { "Save", "SetActive", "Start" }, events);
         }
 
         [Fact]
         public void The_ceph_rotation_fix_opens_the_adjustment_dialog_with_the_client_values()
         {
             var model = _fixture.Model<IService2DCephRotFixModel>(_fixture.Configure("Service2D"));
-            var com = Fixture.ComOf<Service2DCephRotFix>(model);
+            var com = Fixture.Com<Service2DCephRotFix>(model);
             var changes = new List<string>();
             model.PropertyChanged += (s, e) => changes.Add(e.PropertyName);
 
@@ -87,12 +88,12 @@ namespace JalnotraService.Tests
             _fixture.Container.RegisterInstance<IService3DModule>(module);
             var geometry = _fixture.Model<IService3DGeometryModel>(configuration);
 
-            var subEntries = geometry.TreeViewEntry().SubEntries;
+            var subEntries = Fixture.Entry(geometry).SubEntries;
             Assert.Equal(10, subEntries.Count);
             Assert.Equal(string.Format("{0}{1} {2}", LangDB.RotationCenterText, string.Format(LangDB.VolumeSizeText, 8, 8), 5), subEntries[4].Text);
             Assert.Equal(string.Format("{0}{1} {2}", LangDB.RotationCenterText, string.Format(LangDB.VolumeSizeText, 5, 5), 1), subEntries[5].Text);
 
-            var com = Fixture.ComOf<Service3DGeometry>(geometry);
+            var com = Fixture.Com<Service3DGeometry>(geometry);
             var started = new ManualResetEventSlim();
             int startedView = -1;
             com.StartAcquisition += view => { startedView = view; started.Set(); };
@@ -100,7 +101,7 @@ namespace JalnotraService.Tests
             Assert.Equal("NoId", geometry.State);
 
             // The geometry entry shows the first open view; once the client reports it Ok, Continue selects the next one.
-            geometry.Activate(_fixture.MainRegion, geometry.TreeViewEntry().Id);
+            geometry.Activate(_fixture.MainRegion, Fixture.Entry(geometry).Id);
             Assert.True(subEntries[0].IsSelected);
             com.SetState(0, 1);
             geometry.Continue();
@@ -127,12 +128,12 @@ namespace JalnotraService.Tests
         {
             var configuration = _fixture.Configure("SWUpdate");
             var model = _fixture.Model<ISWUpdateComponentUpdateModel>(configuration);
-            var com = Fixture.ComOf<SWUpdateComponentUpdate>(model);
+            var com = Fixture.Com<SWUpdateComponentUpdate>(model);
             // What AddComponent/AddVersion run on the UI thread (Mono's Dispatcher.Invoke is not implemented).
             Invoke(com, "AddComponentDispatcher", "Firmware", "1.0");
             Invoke(com, "AddVersionDispatcher", "1.1", 0, 2);
 
-            var tree = model.TreeViewEntry().SubEntries;
+            var tree = Fixture.Entry(model).SubEntries;
             Assert.Equal("Firmware", tree.Single().Text);
             Assert.Equal("1.1", tree.Single().SubEntries.Single().Text);
 
@@ -184,10 +185,5 @@ namespace JalnotraService.Tests
         public void Continue() { Continues++; }
         public void Exit() { }
         public void Initialize() { }
-    }
-
-    internal static class ModelExtensions
-    {
-        public static ITreeViewEntry TreeViewEntry(this IModelBase model) { return ((ModelBase)model).TreeViewEntry; }
     }
 }

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using JALNOTRA.Business.SWUpdate.COM;
+using TestSupport;
 using Xunit;
 
 namespace JalnotraService.Tests

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace CDBurn.Tests
+namespace TestSupport
 {
     /// <summary>
     /// Answers the message boxes a form shows (the user's part) and keeps their texts.
