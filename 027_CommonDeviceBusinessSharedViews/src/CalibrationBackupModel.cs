@@ -57,9 +57,8 @@ namespace CommonDevice.Business.SharedViews
             else if (e.PropertyName == "State")
             {
                 string imagePath;
-                // A state with no image entry (or a COM id without a state) leaves the current tree
-                // image unchanged.
-                if (State != null && StateImages.TryGetValue(State, out imagePath))
+                // A state with no image entry leaves the current tree image unchanged.
+                if (StateImages.TryGetValue(State, out imagePath))
                     TreeViewEntry.ImagePath = imagePath;
                 // "NotAvailable" only disables and "Hidden" only hides; neither resets the other
                 // flag, so any other state is needed to re-enable and show the entry again.

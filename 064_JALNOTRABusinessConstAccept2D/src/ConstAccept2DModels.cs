@@ -71,7 +71,7 @@ namespace JALNOTRA.Business.ConstAccept2D
                 string path;
                 // State can be null when the code has no mapping; the image is then left as it
                 // was.
-                if (State != null && StateImages.TryGetValue(State, out path))
+                if (StateImages.TryGetValue(State, out path))
                     TreeViewEntry.ImagePath = path;
 
                 // NotAvailable disables without hiding and Hidden hides without disabling; any
@@ -248,7 +248,7 @@ namespace JALNOTRA.Business.ConstAccept2D
             if (e.PropertyName == "State")
             {
                 string path;
-                if (State != null && StateImages.TryGetValue(State, out path))
+                if (StateImages.TryGetValue(State, out path))
                     TreeViewEntry.ImagePath = path;
                 
                 // NotAvailable only disables and Hidden only hides; other states re-enable and

@@ -117,7 +117,7 @@ namespace JALNOTRA.Business.ConstAccept3D
             {
                 string imagePath;
                 // An unknown state leaves the previous icon in place.
-                if (State != null && StateImages.TryGetValue(State, out imagePath))
+                if (StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

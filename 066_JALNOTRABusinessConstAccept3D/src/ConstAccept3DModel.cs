@@ -162,7 +162,7 @@ namespace JALNOTRA.Business.ConstAccept3D
             {
                 string imagePath;
                 // States without a configured image keep the current tree view icon.
-                if (State != null && StateImages.TryGetValue(State, out imagePath))
+                if (StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

@@ -76,7 +76,7 @@ namespace JALNOTRA.Business.CtrlTake2D
             {
                 string iconPath;
                 // A state with no entry in StateImages keeps the previous icon.
-                if (State != null && StateImages.TryGetValue(State, out iconPath))
+                if (StateImages.TryGetValue(State, out iconPath))
                 {
                     TreeViewEntry.ImagePath = iconPath;
                 }

@@ -59,7 +59,7 @@ namespace JALNOTRA.Business.CtrlTake3D
             {
                 string imagePath;
                 // An unknown COM state id gives a null name here and TryGetValue throws on it.
-                if (State != null && StateImages.TryGetValue(State, out imagePath))
+                if (StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

@@ -60,7 +60,7 @@ namespace JALNOTRA.Business.CtrlTake3D
                 string imagePath;
                 // State is recomputed here; an unmapped COM id gives a null name, which makes
                 // TryGetValue throw.
-                if (State != null && StateImages.TryGetValue(State, out imagePath))
+                if (StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

@@ -66,7 +66,7 @@ namespace JALNOTRA.Business.CtrlTake3D
                 string imagePath;
                 // State is read again on each use; a COM id with no mapped name yields null, and a
                 // null key makes TryGetValue throw.
-                if (State != null && StateImages.TryGetValue(State, out imagePath))
+                if (StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

@@ -88,7 +88,7 @@ namespace JALNOTRA.Business.CtrlTake3D
                 string imagePath;
                 // A COM state id missing from the configuration gives a null name here, and
                 // TryGetValue throws on a null key.
-                if (State != null && StateImages.TryGetValue(State, out imagePath))
+                if (StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

@@ -74,7 +74,7 @@ namespace JALNOTRA.Business.DeviceConfig
 			{
 				string imagePath;
 				// A state without a configured image keeps the previous tree icon.
-				if (State != null && StateImages.TryGetValue(State, out imagePath))
+				if (StateImages.TryGetValue(State, out imagePath))
 				{
 					TreeViewEntry.ImagePath = imagePath;
 				}

@@ -60,7 +60,7 @@ namespace JALNOTRA.Business.DeviceConfig
 			{
 				// A state with no entry in StateImages keeps the previous tree icon.
 				String statePath;
-				if (State != null && StateImages.TryGetValue(State, out statePath))
+				if (StateImages.TryGetValue(State, out statePath))
 				{
 					TreeViewEntry.ImagePath = statePath;
 				}

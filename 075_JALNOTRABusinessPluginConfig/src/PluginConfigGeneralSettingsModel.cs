@@ -62,7 +62,7 @@ namespace JALNOTRA.Business.PluginConfig
             {
                 string path;
                 // A state with no image mapping leaves the current tree image unchanged.
-                if (State != null && StateImages.TryGetValue(State, out path))
+                if (StateImages.TryGetValue(State, out path))
                 {
                     TreeViewEntry.ImagePath = path;
                 }

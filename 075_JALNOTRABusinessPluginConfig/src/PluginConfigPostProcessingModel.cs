@@ -71,7 +71,7 @@ namespace JALNOTRA.Business.PluginConfig
             else if (e.PropertyName == "State")
             {
                 string path;
-                if (State != null && StateImages.TryGetValue(State, out path))
+                if (StateImages.TryGetValue(State, out path))
                 {
                     TreeViewEntry.ImagePath = path;
                 }

@@ -81,7 +81,7 @@ namespace JALNOTRA.Business.Reset2D
             {
                 string imagePath;
                 // If the state has no image, the previous icon is kept.
-                if (State != null && StateImages.TryGetValue(State, out imagePath))
+                if (StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

@@ -56,7 +56,7 @@ namespace JALNOTRA.Business.Reset3D
             {
                 string imagePath;
                 // A state with no image entry keeps the previous tree image.
-                if (State != null && StateImages.TryGetValue(State, out imagePath))
+                if (StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

@@ -76,7 +76,7 @@ namespace JALNOTRA.Business.SharedViews
                 {
                     string imagePath;
                     // States without an entry in StateImages keep the previous tree icon.
-                    if (State != null && StateImages.TryGetValue(State, out imagePath))
+                    if (StateImages.TryGetValue(State, out imagePath))
                         TreeViewEntry.ImagePath = imagePath;
                 }
 

@@ -384,8 +384,7 @@ namespace JALNOTRA.Business.SWUpdate
 
                 string stateImagePath;
                 string stateId;
-                // If id 8 is not in StateComIds, stateId stays null, and StateImages.TryGetValue
-                // then throws for a Dictionary key.
+                // If id 8 is not in StateComIds, stateId stays null, which has no image.
                 StateComIds.TryGetValue(8, out stateId);
                 if (StateImages.TryGetValue(stateId, out stateImagePath))
                     newComponent.ImagePath = stateImagePath;

@@ -20,7 +20,7 @@ namespace EVTELIO.Business.Common
             Container = container;
             Logger = container.Resolve<ILogManagerFacade>().GetLogger(GetType());
             DesignAreaManager = container.Resolve<IDesignAreaManager>();
-            StateImages = new Dictionary<string, string>();
+            StateImages = new StateImageTable();
             StateComIds = new Dictionary<int, string>();
         }
 
@@ -31,7 +31,7 @@ namespace EVTELIO.Business.Common
         protected IDesignAreaManager DesignAreaManager { get; private set; }
 
         /// <summary>Image path of the tree entry, by state name.</summary>
-        protected Dictionary<string, string> StateImages { get; private set; }
+        protected StateImageTable StateImages { get; private set; }
 
         /// <summary>State name, by the COM id an external tool sets.</summary>
         protected Dictionary<int, string> StateComIds { get; private set; }
@@ -82,7 +82,7 @@ namespace EVTELIO.Business.Common
 
             var state = State;
             string imagePath;
-            if (state != null && StateImages.TryGetValue(state, out imagePath))
+            if (StateImages.TryGetValue(state, out imagePath))
             {
                 TreeViewEntry.ImagePath = imagePath;
             }
@@ -127,6 +127,19 @@ namespace EVTELIO.Business.Common
             {
                 AddIds(subEntry, ids);
             }
+        }
+    }
+
+    /// <summary>
+    /// The tree images by state name. A COM id that no STATE names gives the state null, which has
+    /// no image: the models then leave their tree image as it was.
+    /// </summary>
+    public class StateImageTable : Dictionary<string, string>
+    {
+        public new bool TryGetValue(string state, out string imagePath)
+        {
+            imagePath = null;
+            return state != null && base.TryGetValue(state, out imagePath);
         }
     }
 }
