@@ -212,14 +212,19 @@ namespace JALNOTRA.Business.SharedViews
             }
         } 
  
+        private double _minDoseValue;
+        private double _maxDoseValue;
+
         public double MinDoseValue
         {
-            get; set;
+            get { return _minDoseValue; }
+            set { _minDoseValue = value; RaisePropertyChanged("MinDoseValue"); }
         }
 
         public double MaxDoseValue
         {
-            get; set;
+            get { return _maxDoseValue; }
+            set { _maxDoseValue = value; RaisePropertyChanged("MaxDoseValue"); }
         }
 
         public void StartAcquisition()

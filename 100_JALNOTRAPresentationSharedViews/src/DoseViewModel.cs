@@ -52,8 +52,8 @@ namespace JALNOTRA.Presentation.SharedViews {
         }
 
         public string DoseCheckText {
-            // The allowed range is filled into localized text as minimum then maximum; this text
-            // raises no change event of its own.
+            // The allowed range is filled into localized text as minimum then maximum; a change of
+            // either limit in the model raises a change of this text.
             get { return String.Format(LangDB.DoseRangeText, _model.MinDoseValue, _model.MaxDoseValue); }
         }
         #endregion Properties
@@ -74,6 +74,9 @@ namespace JALNOTRA.Presentation.SharedViews {
             }
             if (e.PropertyName == "IsDebug") {
                 RaisePropertyChanged("IsDebug");
+            }
+            if (e.PropertyName == "MinDoseValue" || e.PropertyName == "MaxDoseValue") {
+                RaisePropertyChanged("DoseCheckText");
             }
             if (e.PropertyName == "Module") {
                 Module = _model.Module;

@@ -8,6 +8,10 @@ using EVTELIO.Business.Common.Contracts;
 using EVTELIO.Business.DesignAreaManager.Contracts;
 using EVTELIO.Business.TreeViewManager.Contracts;
 using EVTELIO.Instrumentation.Events;
+using EVTELIO.Presentation.Common;
+using EVTELIO.Presentation.Common.Contracts;
+using Microsoft.Practices.Composite;
+using Microsoft.Practices.Composite.Presentation.Commands;
 using Microsoft.Practices.Composite.Modularity;
 using Microsoft.Practices.Composite.Regions;
 using Unity;
@@ -61,7 +65,7 @@ namespace ConfigExplorer.Tests
     {
         private readonly string _name;
         private int _comState;
-        public readonly object View = new object();
+        public object View = new object();
         public int Activations, Cancels;
 
         public TestModel(IUnityContainer container, string name) : base(container) { _name = name; }
@@ -91,6 +95,36 @@ namespace ConfigExplorer.Tests
         public override void Cancel() { Cancels++; }
 
         public override void Exit() { }
+    }
+
+    /// <summary>A second service module, with its own name.</summary>
+    [Module(ModuleName = "Next")]
+    internal class NextModule : TestModule
+    {
+        public NextModule(IUnityContainer container) : base(container) { }
+    }
+
+    /// <summary>
+    /// A screen as ServiceViewModelBase makes it (which Mono can't load, for its WPF brush): its continue
+    /// command, registered into the global continue command, continues the module, and is active while the screen is.
+    /// </summary>
+    internal class Screen : IActiveAware
+    {
+        private readonly DelegateCommand<object> _continueCommand;
+
+        public Screen(IServiceModule module, IGlobalCommands globalCommands)
+        {
+            _continueCommand = new DelegateCommand<object>(o => module.Continue());
+            globalCommands.ContinueCommand.RegisterCommand(_continueCommand);
+        }
+
+        public bool IsActive
+        {
+            get { return _continueCommand.IsActive; }
+            set { _continueCommand.IsActive = value; }
+        }
+
+        public event EventHandler IsActiveChanged = (sender, e) => { };
     }
 
     public class ServiceModuleTests : IDisposable
@@ -196,6 +230,25 @@ namespace ConfigExplorer.Tests
             Assert.Empty(_fixture.FinishedModules);
             Model(1).ComState = 2;
             Assert.Equal(new[] { "TestService" }, _fixture.FinishedModules);
+        }
+
+        [Fact]
+        public void One_global_continue_from_a_screen_starts_only_the_next_module()
+        {
+            var nextConfigFile = Path.GetTempFileName();
+            File.WriteAllText(nextConfigFile, File.ReadAllText(_configFile).Replace("\"Pan\"", "\"NextPan\"").Replace("\"Geometry\"", "\"NextGeometry\""));
+            _fixture.ModuleManager.AddModule("Next", nextConfigFile, false, true);
+            var next = _fixture.Container.Resolve<NextModule>();
+            ((IModule)next).Initialize();
+            File.Delete(nextConfigFile);
+            var globalCommands = new GlobalCommands();
+            Model(0).View = new Screen(_module, globalCommands);
+            ((TestModel)next.Models[0]).View = new Screen(next, globalCommands);
+            _fixture.ModuleManager.Start();
+
+            globalCommands.ContinueCommand.Execute(null);
+
+            Assert.Equal(new[] { "TestService", "Next" }, _fixture.StartedModules);
         }
 
         [Fact]

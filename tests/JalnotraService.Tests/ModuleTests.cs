@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Xml.Linq;
+using System.Xml.XPath;
 using EVTELIO.Business.Common;
 using EVTELIO.Business.Common.Contracts;
 using JALNOTRA.Business.Service2D;
@@ -14,7 +15,9 @@ using JALNOTRA.Business.Service3D.Contracts;
 using JALNOTRA.Business.SWUpdate;
 using JALNOTRA.Business.SWUpdate.COM;
 using JALNOTRA.Business.SWUpdate.Contracts;
+using JALNOTRA.Business.SharedViews.Contracts;
 using JALNOTRA.Localization;
+using JALNOTRA.Presentation.SharedViews.Contracts;
 using Unity;
 using Xunit;
 
@@ -121,6 +124,32 @@ namespace JalnotraService.Tests
             Assert.Equal("Ok", geometry.State);
             geometry.Continue();
             Assert.Equal(1, module.Continues);
+        }
+
+        [Fact]
+        public void The_dose_screen_built_before_the_limits_are_read_is_told_the_range_of_the_shipped_Service3D_file()
+        {
+            _fixture.Configure("Service3D");
+            // The dose view is built in the dose model's constructor; its view model listens to the model from then on.
+            var told = new List<string>();
+            _fixture.Container.RegisterFactory<IDoseView>(c =>
+            {
+                c.Resolve<ISharedViewsDoseModel>().PropertyChanged += (s, e) => told.Add(e.PropertyName);
+                return new View(typeof(IDoseView)).GetTransparentProxy();
+            });
+            var dose = _fixture.Container.Resolve<ISharedViewsDoseModel>();
+
+            // What Service3DModule's Initialize does for the Dose VIEW (it can't run under Mono: its error path calls WPF's MessageBox).
+            var module = _fixture.Container.Resolve<Service3DModule>();
+            var view = new XPathDocument(Fixture.Shipped("Service3D", ".xml")).CreateNavigator().SelectSingleNode("module/VIEWS/VIEW[@Name='Dose']");
+            module.SubConfigs.Add("Dose", view.InnerXml);
+            told.Clear();
+            dose.Module = module;
+            dose.InitializeMinMaxValues();
+
+            Assert.Equal(new[] { 1.2, 2.3 }, new[] { dose.MinDoseValue, dose.MaxDoseValue });
+            Assert.Contains("MinDoseValue", told);
+            Assert.Contains("MaxDoseValue", told);
         }
 
         [Fact]

@@ -134,13 +134,11 @@ namespace Microsoft.Practices.Composite.Presentation.Commands
             return hasEnabledCommandsThatShouldBeExecuted;
         }
 
+        /// <summary>Decides which commands are active before it executes any, so a command that activates another does not run it too.</summary>
         public virtual void Execute(object parameter)
         {
-            foreach (var command in Snapshot())
-            {
-                if (ShouldExecute(command))
-                    command.Execute(parameter);
-            }
+            foreach (var command in Snapshot().FindAll(ShouldExecute))
+                command.Execute(parameter);
         }
 
         protected virtual bool ShouldExecute(ICommand command)
