@@ -61,7 +61,7 @@ namespace JALNOTRA.Business.CtrlTake2D
             {
                 string imagePath;
                 // A state with no configured image keeps the current icon.
-                if (State != null && this.StateImages.TryGetValue(State, out imagePath))
+                if (this.StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

@@ -62,7 +62,7 @@ namespace JALNOTRA.Business.CtrlTake2D
             if (e.PropertyName == "State")
             {
                 string imagePath;
-                if (State != null && this.StateImages.TryGetValue(State, out imagePath))
+                if (this.StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

@@ -67,7 +67,7 @@ namespace JALNOTRA.Business.CtrlTake2D
             {
                 string imagePath;
                 // A state with no configured image keeps the previous icon.
-                if (State != null && this.StateImages.TryGetValue(State, out imagePath))
+                if (this.StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
                 }

@@ -26,8 +26,8 @@ namespace JALNOTRA.Business.CtrlTake3D
         {
             _eventAggregator = eventAggregator;
             Logger.Info("Initializing CtrlTake3DSensorModel");
-            // Registered under the concrete class, not under ICtrlTake3DSensorModel, so resolving
-            // the interface does not return this instance.
+            // Registered under ICtrlTake3DSensorModel, so resolving the interface (as the view
+            // model does) returns this instance.
             Container.RegisterInstance(typeof(ICtrlTake3DSensorModel), this);
             
             var messageBoxService = Container.Resolve<IMessageBoxService>();

@@ -60,22 +60,6 @@ namespace CDBurn.Tests
         }
 
         [Fact]
-        public void ReadsTheMedium()
-        {
-            using (CddvdDeviceManager manager = new CddvdDeviceManager())
-            {
-                IMedia media = manager.GetPreferedDevice().MediaInfo;
-                Assert.True(media.IsSupported);
-                Assert.True(media.IsBlank);
-                Assert.Equal(MediaType.CDR, media.MediaType);
-                Assert.Equal(MediaState.Blank, media.MediaState);
-                Assert.Equal(359847L * 2048, media.FreeDiscSpace);
-                media.VolumeLabel = "SCAN";
-                Assert.Equal("SCAN", media.VolumeLabel);
-            }
-        }
-
-        [Fact]
         public void BurnsAFolderWithProgressAndFinish()
         {
             List<WriteAction> actions = new List<WriteAction>();

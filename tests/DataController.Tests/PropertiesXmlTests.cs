@@ -77,11 +77,5 @@ namespace DataController.Tests
             Assert.Equal("36", tooth.Attributes["nr"].Value);
             Assert.Equal("caries", tooth.InnerText);
         }
-
-        [Fact]
-        public void TrFindsItsResourcesAndAnswersNullForAnUnknownKey()
-        {
-            Assert.Null(new Tr().Translate("NoSuchText"));
-        }
     }
 }

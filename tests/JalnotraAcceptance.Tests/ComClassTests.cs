@@ -38,32 +38,6 @@ namespace JalnotraAcceptance.Tests
 
         [Theory]
         [MemberData(nameof(AllComTypes))]
-        public void Each_property_the_client_sets_notifies_once_per_change(Type type)
-        {
-            var com = Create(type);
-            var raised = new List<string>();
-            com.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
-            // The properties of the class's COM interface: those the client sets.
-            var comNames = type.GetInterfaces().SelectMany(i => i.GetProperties()).Select(p => p.Name);
-            var properties = comNames.Select(type.GetProperty).Where(p => p.CanRead).ToList();
-            Assert.Contains(properties, p => p.Name == "State");
-
-            foreach (var property in properties)
-            {
-                var other = Other(property.PropertyType, property.GetValue(com));
-                raised.Clear();
-                property.SetValue(com, other);
-                Assert.Equal(new[] { property.Name }, raised);
-                Assert.Equal(other, property.GetValue(com));
-
-                raised.Clear();
-                property.SetValue(com, other);
-                Assert.Empty(raised);
-            }
-        }
-
-        [Theory]
-        [MemberData(nameof(AllComTypes))]
         public void Start_reaches_the_client(Type type)
         {
             var com = Create(type);

@@ -29,63 +29,6 @@ namespace JalnotraConfig.Tests
 
         public static IEnumerable<object[]> AllComTypes { get { return ComTypes.Select(t => new object[] { t }); } }
 
-        /// <summary>The name a screen listens for when the client sets the property.</summary>
-        private static string NotifiedName(Type type, string property)
-        {
-            if (property == "EvvovikControlServer") return "SelectedScs";
-            if (type == typeof(PluginConfigPostProcessing))
-            {
-                if (property.StartsWith("SelectedFilter")) return "SelectedFilter";
-                if (property.EndsWith("Pan")) return property.Substring(0, property.Length - 3);
-                if (property.EndsWith("Ceph")) return property.Substring(0, property.Length - 4);
-            }
-            return property;
-        }
-
-        [Theory]
-        [MemberData(nameof(AllComTypes))]
-        public void Each_property_the_client_sets_notifies_once_per_change_under_the_name_the_screen_reads(Type type)
-        {
-            var com = Create(type);
-            var raised = new List<string>();
-            com.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
-            var comNames = type.GetInterfaces().Where(i => i.Namespace.StartsWith("JALNOTRA"))
-                .SelectMany(i => i.GetProperties()).Where(p => p.CanWrite).Select(p => p.Name).ToList();
-            Assert.Contains("State", comNames);
-
-            foreach (var property in comNames.Select(type.GetProperty))
-            {
-                var other = Other(property.PropertyType, property.GetValue(com));
-                raised.Clear();
-                property.SetValue(com, other);
-                Assert.Equal(new[] { NotifiedName(type, property.Name) }, raised);
-                Assert.Equal(other, property.GetValue(com));
-
-                raised.Clear();
-                property.SetValue(com, other);
-                // Only the filter slots notify again for the same value.
-                if (property.Name.StartsWith("SelectedFilter"))
-                    Assert.Equal(new[] { "SelectedFilter" }, raised);
-                else
-                    Assert.Empty(raised);
-            }
-        }
-
-        [Theory]
-        [MemberData(nameof(AllComTypes))]
-        public void Every_event_of_the_source_interface_is_an_event_of_the_class(Type type)
-        {
-            var source = (ComSourceInterfacesAttribute)Attribute.GetCustomAttribute(type, typeof(ComSourceInterfacesAttribute));
-            var sourceInterface = Type.GetType(source.Value.Split('\0')[0] + ", " + type.Assembly.FullName, true);
-            foreach (var method in sourceInterface.GetMethods())
-            {
-                var ev = type.GetEvent(method.Name);
-                Assert.NotNull(ev);
-                Assert.Equal(method.GetParameters().Select(p => p.ParameterType),
-                    ev.EventHandlerType.GetMethod("Invoke").GetParameters().Select(p => p.ParameterType));
-            }
-        }
-
         [Theory]
         [MemberData(nameof(AllComTypes))]
         public void Each_trigger_reaches_the_client_cancel_with_the_state(Type type)

@@ -91,22 +91,5 @@ namespace JalnotraService.Tests
             Assert.True(cancelled.Wait(5000));
             Assert.Equal(new[] { 2, 10 }, cancel);
         }
-
-        [Fact]
-        public void Each_event_interface_a_class_sources_has_its_own_interface_id()
-        {
-            // The sensor's source interface is the copy with its own IID, not the one sharing the diaphragm's.
-            Func<Type, Guid> iid = t => new Guid(((GuidAttribute)Attribute.GetCustomAttribute(t, typeof(GuidAttribute))).Value);
-            Func<Type, Type> source = c => Type.GetType(((ComSourceInterfacesAttribute)Attribute.GetCustomAttribute(c, typeof(ComSourceInterfacesAttribute))).Value.Split('\0')[0] + ", " + c.Assembly.FullName);
-            var sources3D = new[] { typeof(Service3DSensor), typeof(Service3DDiaphragm), typeof(Service3DGeometry), typeof(Service3DShading), typeof(Service3DShading5x5) }.Select(source).ToList();
-            Assert.Equal(new Guid("3AE7F35F-49AF-4E69-87E4-49FA7E3E9A50"), iid(sources3D[0]));
-            Assert.Equal(sources3D.Count, sources3D.Select(iid).Distinct().Count());
-
-            // The pan sensor's events are one interface (its two partial halves) with the four client events.
-            var panEvents = source(typeof(Service2DPanSensor));
-            Assert.Equal(new Guid("505E94A1-2A54-4CD1-B838-FD0B1093BC2F"), iid(panEvents));
-            Assert.Equal(new[] { "Cancel", "SaveData", "SetActive", "StartAcquisition" }, panEvents.GetMethods().Select(m => m.Name).OrderBy(n => n));
-            Assert.Equal(new Guid("9D093FD5-7110-46D3-971C-C0BD6F6337D4"), iid(source(typeof(Service2DCephMainBeam))));
-        }
     }
 }

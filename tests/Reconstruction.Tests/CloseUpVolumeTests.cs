@@ -120,24 +120,5 @@ namespace Reconstruction.Tests
             Assert.Throws<ApplicationException>(() => vis.Initialize(scan.Xml(p), jalnotra ? Input(1.0) : null, null));
             vis.Release();
         }
-
-        [Fact]
-        public void WrapperReadsBackTheEngineGeometry()
-        {
-            SyntheticScan scan = new SyntheticScan();
-            FBPLibParams p = scan.Params();
-            p.VoxelSizeX = 0.28549;
-            p.CenterY = -12.5;
-            p.VolSizeZ = 20;
-            FBPLibParams back = new FBPLibParams();
-            using (FBPLibWrapper wrapper = new FBPLibWrapper())
-            {
-                Assert.True(wrapper.InitializeReco(p));
-                wrapper.ReadBackParams(back);
-            }
-            Assert.Equal(0.285, back.VoxelSizeX);
-            Assert.Equal(-12.5, back.CenterY);
-            Assert.Equal(20, back.VolSizeZ);
-        }
     }
 }

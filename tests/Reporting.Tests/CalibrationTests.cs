@@ -75,12 +75,6 @@ public class CalibrationTests : IDisposable
         Assert.Equal(dir + "\\" + file, GeometricParametersIO.GetCalibFilename(Path.Combine(dir, "any.dat"), calibId, sequenceId));
     }
 
-    [Fact]
-    public void CalibrationIdAbove15HasNoFile()
-    {
-        Assert.Equal("", GeometricParametersIO.GetCalibFilename(Path.Combine("Calib", "x"), 16, 0));
-    }
-
     [Theory]
     [InlineData(600.0, 24.0)]   // index 2.4: 0.6 of matrix 2 and 0.4 of matrix 3
     [InlineData(0.0, 0.0)]

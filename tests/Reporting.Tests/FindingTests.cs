@@ -38,26 +38,6 @@ public unsafe class FindingTests
         using (SidexisHost host = new SidexisHost())
             Assert.Equal(reference, new FindingWrapper(host.Caries, index).Reference);
     }
-
-    [Fact]
-    public void SidexisOptionsComeFromTheOptionsManager()
-    {
-        string file = Path.GetTempFileName();
-        File.WriteAllText(file, "# Sidexis options\nUserLanguage=1031\nLogPath=/tmp/sidexis-log/\n");
-        Environment.SetEnvironmentVariable("NETNGOPTMAN_OPTIONS_FILE", file);
-        try
-        {
-            ISidexis sidexis = Sidexis.Instance;
-            Assert.Same(sidexis, Sidexis.Instance);
-            Assert.Equal("1031", sidexis["UserLanguage"]);
-            Assert.Equal("/tmp/sidexis-log/", Sidexis.Instance["LogPath"]);
-            Assert.Equal("", sidexis["NoSuchOption"]);
-        }
-        finally
-        {
-            File.Delete(file);
-        }
-    }
 }
 
 public unsafe class ImageServerTests

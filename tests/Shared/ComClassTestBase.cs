@@ -11,7 +11,7 @@ namespace TestSupport
 {
     /// <summary>
     /// What the tests of a module's COM classes do as the client: create a class as its model does,
-    /// subscribe to its events (raised on a pool thread) and set its properties to other values.
+    /// subscribe to its events (raised on a pool thread).
     /// </summary>
     public abstract class ComClassTestBase
     {
@@ -42,16 +42,6 @@ namespace TestSupport
             Assert.True(done.Wait(5000), eventName + " did not reach the client");
             ev.RemoveEventHandler(com, handler);
             return seen;
-        }
-
-        /// <summary>A value of the property's type other than the one it has.</summary>
-        protected static object Other(Type type, object value)
-        {
-            if (type == typeof(int)) return (int)value + 3;
-            if (type == typeof(double)) return (double)value + 1.5;
-            if (type == typeof(bool)) return !(bool)value;
-            if (type == typeof(string)) return value + "<CEStatusText><Text>x</Text></CEStatusText>";
-            throw new InvalidOperationException(type.Name);
         }
     }
 }

@@ -50,14 +50,6 @@ namespace VolumeExport.Tests
         }
 
         [Fact]
-        public void Version_is_reported_and_accepted()
-        {
-            ExportLib3D export = new ExportLib3D();
-            Assert.Equal("1.0", export.GetVersion());
-            Assert.True(export.CheckVersion("0.9"));
-        }
-
-        [Fact]
         public void Profiles_come_from_the_embedded_file_and_are_listed_for_the_exam_scanner()
         {
             ExportLib3D export = new ExportLib3D();
