@@ -48,9 +48,12 @@ internal partial class ImageServer
         switch (fid.type)
         {
             case FindingImageDescriptor.ImageType.Panorama: kind = FindingSliceKind.Panorama; break;
+            case FindingImageDescriptor.ImageType.AxialPanorama: kind = FindingSliceKind.AxialPanorama; break;
             case FindingImageDescriptor.ImageType.Axial: kind = FindingSliceKind.Axial; break;
             case FindingImageDescriptor.ImageType.Coronal: kind = FindingSliceKind.Coronal; break;
             case FindingImageDescriptor.ImageType.Sagittal: kind = FindingSliceKind.Sagittal; break;
+            case FindingImageDescriptor.ImageType.TSA: kind = FindingSliceKind.TSA; break;
+            case FindingImageDescriptor.ImageType.LSA: kind = FindingSliceKind.LSA; break;
             case FindingImageDescriptor.ImageType.Volume3D: kind = FindingSliceKind.Mip; break;
             case FindingImageDescriptor.ImageType.CEPH_Frontal: kind = FindingSliceKind.ProjectionFrontal; break;
             case FindingImageDescriptor.ImageType.CEPH_Lateral: kind = FindingSliceKind.ProjectionLateral; break;

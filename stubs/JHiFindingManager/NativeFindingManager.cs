@@ -12,7 +12,15 @@
 //     over the thickness; Panorama: the surface at offset mm outside the dental arch, a half circle
 //     of radius 0.4 * volume width in the axial plane around (centre x, centre y + radius / 2),
 //     opening to the back; columns run along the arch, centred on the centre's place on it;
-//     Mip: maximum along y; ProjectionFrontal/ProjectionLateral: mean along y/x.
+//     Mip: maximum along y; ProjectionFrontal/ProjectionLateral: mean along y/x;
+//   - the centre's place on the arch: the angle of its direction from the arch's centre (clamped to
+//     the half circle) and its distance r from there. AxialPanorama: the axial plane moved by offset
+//     mm along z, averaged over the thickness, unrolled along the arch: columns as Panorama's, rows
+//     across the arch from outside to inside, centred on r; TSA: the upright plane across the arch
+//     (through the arch's centre) at the centre's place moved by offset mm along the arch, averaged
+//     over the thickness, columns outwards, centred on r; LSA: the upright plane tangent to the arch
+//     at the centre's place through the centre, moved by offset mm outwards, averaged over the
+//     thickness, columns along the arch. Points off the half circle or beyond the arch's centre are 0.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -42,7 +50,10 @@ public enum FindingSliceKind
     Panorama,
     Mip,
     ProjectionFrontal,
-    ProjectionLateral
+    ProjectionLateral,
+    AxialPanorama,
+    TSA,
+    LSA
 }
 
 public static unsafe class NativeFindingManager
@@ -245,6 +256,7 @@ public static unsafe class NativeFindingManager
         double radius = 0.4 * m.SizeX * vs;
         double arcX = m.SizeX * vs / 2, arcY = m.SizeY * vs / 2 + radius / 2;
         double arcCentre = radius * Math.Min(Math.PI, Math.Max(0, Math.Atan2(arcY - s.Y, arcX - s.X)));
+        double place = arcCentre / radius, placeRadius = Math.Sqrt((arcX - s.X) * (arcX - s.X) + (arcY - s.Y) * (arcY - s.Y));
 
         for (int v = 0; v < height; v++)
         {
@@ -258,11 +270,17 @@ public static unsafe class NativeFindingManager
                     case FindingSliceKind.Axial:
                     case FindingSliceKind.Coronal:
                     case FindingSliceKind.Sagittal:
+                    case FindingSliceKind.AxialPanorama:
+                    case FindingSliceKind.TSA:
+                    case FindingSliceKind.LSA:
                         for (int l = 0; l < layers; l++)
                         {
                             double d = offset + (l - (layers - 1) / 2.0) * vs;
                             if (kind == FindingSliceKind.Axial) value += Sample(m, s.X + du, s.Y + dv, s.Z + d);
                             else if (kind == FindingSliceKind.Coronal) value += Sample(m, s.X + du, s.Y + d, s.Z - dv);
+                            else if (kind == FindingSliceKind.AxialPanorama) value += SampleArch(m, arcX, arcY, (arcCentre + du) / radius, placeRadius - dv, s.Z + d);
+                            else if (kind == FindingSliceKind.TSA) value += SampleArch(m, arcX, arcY, (arcCentre + d) / radius, placeRadius + du, s.Z - dv);
+                            else if (kind == FindingSliceKind.LSA) value += Sample(m, s.X + du * Math.Sin(place) - d * Math.Cos(place), s.Y - du * Math.Cos(place) - d * Math.Sin(place), s.Z - dv);
                             else value += Sample(m, s.X + d, s.Y + du, s.Z - dv);
                         }
                         value /= layers;
@@ -305,6 +323,12 @@ public static unsafe class NativeFindingManager
             return 0;
         }
         return m.Volume[(k * m.SizeY + j) * m.SizeX + i];
+    }
+
+    /// <summary>The value at angle theta and distance r mm from the arch's centre, at z mm; 0 off the half circle or for r &lt; 0.</summary>
+    private static double SampleArch(Manager m, double arcX, double arcY, double theta, double r, double z)
+    {
+        return theta < 0 || theta > Math.PI || r < 0 ? 0 : Sample(m, arcX - r * Math.Cos(theta), arcY - r * Math.Sin(theta), z);
     }
 
     #endregion

@@ -140,8 +140,17 @@ public unsafe class ImageServerTests
             Assert.Throws<InvalidOperationException>(() => server.GetImage(Request(FindingImageDescriptor.ImageType.Axial, 8, 8, 20)));
             Assert.Throws<ImageNotAvailableException>(() => server.InitGroup(99));
             server.InitGroup(42);
-            Assert.Throws<ImageNotAvailableException>(() => server.GetImage(Request(FindingImageDescriptor.ImageType.TSA, 8, 8, 20)));
+            FindingImageDescriptor tsa = Request(FindingImageDescriptor.ImageType.TSA, 8, 8, 20);
+            server.GetImage(tsa);
+            Assert.Equal(3000 * 255 / 4095, Grey(tsa.image, 4, 4));   // the cyst ball at the finding's place
             Assert.Throws<ImageNotAvailableException>(() => server.GetImage(new PlainDescriptor()));
+            server.ExitGroup();
+
+            // the finding moved along the arch to its front: the TSA there misses the ball
+            NativeFindingManager.AddFinding(host.Manager, 43, "Cyst", "45", "", 2.0, 4, 10, 6, 12);
+            server.InitGroup(43);
+            server.GetImage(tsa);
+            Assert.Equal(1000 * 255 / 4095, Grey(tsa.image, 4, 4));
             server.ExitGroup();
         }
     }

@@ -49,7 +49,7 @@ public unsafe class ReportingModuleTests
                 }
                 server.ExitGroup();
             }
-            Assert.Equal(new[] { "AxialPanorama", "TSA", "LSA" }, notAvailable);
+            Assert.Empty(notAvailable);
 
             // Demo: seven panoramic slices and the 3D view of the selected finding
             server.InitGroup(selected.ID);
