@@ -45,7 +45,7 @@ public partial class WGExportHandlerWrapper
   protected override int DoExport(string path)
   {
     m_ExportPath = path;
-    int exitCode = m_Scan.Save(path, FireProgressOfCurrentExportStep, delegate { return m_RequestedAbort; });
+    int exitCode = m_Scan.Save(path, AnonymousPatient, FireProgressOfCurrentExportStep, delegate { return m_RequestedAbort; });
     if (exitCode == 0 && ExportFindings)
       DoAdditionalExports();
     return exitCode;

@@ -4,6 +4,7 @@
 // scan is a folder of files that the example or a test names, and saving copies them.
 using System;
 using System.IO;
+using System.Xml.Linq;
 
 /// <summary>Native action handler of the export; only pointers to it are held.</summary>
 public struct CJHiActionHandlerWGExport
@@ -58,9 +59,10 @@ public class WGViewerScan
 
     /// <summary>
     /// Saves the scan (without findings) into targetFolder, reporting the share of bytes copied
-    /// (0..1); stops when cancelled() turns true. Returns 0 when done, 2 when cancelled.
+    /// (0..1); stops when cancelled() turns true. Anonymous leaves the patient out of scan.xml.
+    /// Returns 0 when done, 2 when cancelled.
     /// </summary>
-    public int Save(string targetFolder, Action<float> progress, Func<bool> cancelled)
+    public int Save(string targetFolder, bool anonymous, Action<float> progress, Func<bool> cancelled)
     {
         string findings = Path.Combine(ScanFolder, FindingsFolder) + Path.DirectorySeparatorChar;
         string[] files = Array.FindAll(Directory.GetFiles(ScanFolder, "*", SearchOption.AllDirectories), f => !f.StartsWith(findings));
@@ -86,6 +88,13 @@ public class WGViewerScan
                     progress(total == 0 ? 1f : (float)copied / total);
                 }
             }
+        }
+        string scanXml = Path.Combine(targetFolder, "scan.xml");
+        if (anonymous && File.Exists(scanXml))
+        {
+            XDocument scan = XDocument.Load(scanXml);
+            scan.Root.SetAttributeValue("patient", null);
+            scan.Save(scanXml);
         }
         progress(1f);
         return 0;

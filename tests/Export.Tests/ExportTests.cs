@@ -154,6 +154,43 @@ namespace Export.Tests
         }
 
         [Fact]
+        public void AnonymizesThePatientOnlyWhenAsked()
+        {
+            File.WriteAllText(Path.Combine(_scan, "scan.xml"), "<scan patient=\"P1\" slices=\"64\" />");
+            foreach (bool anonymous in new[] { true, false })
+                using (WGExportHandlerWrapper handler = NewHandler())
+                {
+                    Listener listener = new Listener();
+                    handler.AddEventListener(listener);
+                    handler.ExportDir = Path.Combine(_root, "out-" + anonymous);
+                    handler.AnonymousPatient = anonymous;
+                    handler.Start();
+                    Assert.True(listener.Done.WaitOne(10000));
+
+                    string scan = File.ReadAllText(Path.Combine(handler.ExportDir, "EXPORT", "scan.xml"));
+                    Assert.Contains("slices=\"64\"", scan);
+                    Assert.Equal(!anonymous, scan.Contains("patient=\"P1\""));
+                }
+        }
+
+        [Fact]
+        public void ACancelledCDExportRemovesItsStagingFolder()
+        {
+            using (WGExportHandlerWrapper handler = NewHandler())
+            {
+                Listener listener = new Listener();
+                handler.AddEventListener(listener);
+                handler.BurnCD = true;
+                handler.AsyncCDBurning = true;
+                handler.Start();
+                Assert.True(SpinWait.SpinUntil(() => listener.Events.Contains("begin 3"), 20000));
+                Assert.True(Directory.Exists(handler.TempDir));
+                handler.Abort(true);
+                Assert.True(SpinWait.SpinUntil(() => !Directory.Exists(handler.TempDir), 10000));
+            }
+        }
+
+        [Fact]
         public void ACDExportNeedsABlankDisc()
         {
             Directory.CreateDirectory(_drive.DiscFolder);

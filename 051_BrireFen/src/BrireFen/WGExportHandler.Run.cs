@@ -139,6 +139,8 @@ namespace BrireFen
 		{
 			LogInfo ("WGExportHandler::CleanUp");
 			int exitCode = m_ExitCode;
+			// a cancel has ended the export, not its clean-up
+			m_RequestedAbort = false;
 			try {
 				if (m_BurnCD)
 					DeleteDirectory (TempDir, notify);
