@@ -45,11 +45,28 @@ namespace ExportExample
                 using (WGExportDialog dialog = new WGExportDialog(handler))
                 {
                     handler.SetSynchronizeInvoke(dialog);
+                    Viewer viewerLoop = new Viewer();
+                    handler.AddEventListener(viewerLoop);
                     dialog.ShowDialog();
+                    // the viewer's message loop goes on: a cancelled export ends, and cleans up, after the dialog has closed
+                    while (viewerLoop.Started && !viewerLoop.Ended)
+                        Application.DoEvents();
                 }
             }
             Console.WriteLine("Folder export in {0}; disc content in {1}", exportDir, drive.DiscFolder);
             return 0;
+        }
+
+        /// <summary>What the viewer hears of the export: whether it started and has ended.</summary>
+        class Viewer : IWGExportEventListener
+        {
+            public volatile bool Started, Ended;
+            public void OnStart() { Started = true; }
+            public void OnFinish(int exitCode) { Ended = true; }
+            public void OnError(WGExportException ex) { Ended = true; }
+            public void OnStepBegin(int stepId, int totalProgress) { }
+            public void OnProgress(int progress) { }
+            public void OnStepEnd(int stepId, int exitCode) { }
         }
 
         static string WriteSampleScan(string folder)

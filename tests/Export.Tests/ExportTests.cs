@@ -234,7 +234,8 @@ namespace Export.Tests
                 Assert.Equal(DialogResult.Cancel, result);
                 Assert.Equal(new[] { "Do you really want to cancel the export?" }, boxes.Texts.ToArray());
                 Assert.False(listener.Events.Contains("finish 0"));
-                SpinWait.SpinUntil(() => !handler.Running, 10000);
+                // the viewer's message loop goes on, so the export's last calls into the closed dialog return
+                SpinWait.SpinUntil(() => { Application.DoEvents(); return !handler.Running; }, 10000);
                 Assert.False(handler.Running);
                 Assert.True(new FileInfo(Path.Combine(_drive.DiscFolder, "volume.raw")).Length < 6 * 1024 * 1024);
             }
