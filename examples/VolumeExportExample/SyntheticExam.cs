@@ -21,8 +21,8 @@ namespace VolumeExportExample
 
         private static readonly double[][] Spheres =
         {
-            new[] { 0.0, 0.0, 0.0, 4.0, 0.05 },   // x, y, z, radius (mm), attenuation (1/mm)
-            new[] { 2.0, 1.0, 0.5, 1.0, 0.30 },
+            new[] { 0.0, 0.0, 0.0, 4.0, 0.02 },   // x, y, z, radius (mm), attenuation (1/mm), added where they overlap
+            new[] { 2.0, 1.0, 0.5, 1.0, 0.025 },
         };
 
         public static void Write(string folder)

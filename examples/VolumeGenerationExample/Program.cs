@@ -52,8 +52,8 @@ namespace VolumeGenerationExample
             p.CenterX = p.CenterY = p.CenterZ = -Vol / 2.0;
             p.ImageInCount = Count;
             p.ImageInSizeX = p.ImageInSizeY = Size;
-            p.VolNormMin = -0.01;
-            p.VolNormMax = 0.06;
+            p.VolNormMin = -1000;
+            p.VolNormMax = 2500;
             p.FilterDescription = "SM:0.3|MAR:1";
             return new GenericSerializer<FBPLibParams>().GetXmlString(p);
         }

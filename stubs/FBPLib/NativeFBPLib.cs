@@ -6,8 +6,11 @@
 //   - detector pixels of DetectorPixelPitch mm at the axis; the middle column lies on the axis,
 //     the middle row at z = RotationCenterZ;
 //   - projection values are intensities, I0 = 65535: line integral = -ln(value / 65535).
-// Voxel (i,j,k) has its centre at Center + (index + 0.5) * VoxelSize; the result is mapped from
-// [VolNormMin, VolNormMax] to 0..4095. Filter description entries it knows (others are ignored):
+// Voxel (i,j,k) has its centre at Center + (index + 0.5) * VoxelSize. The reconstructed attenuation
+// mu (1/mm) is handed back on the scale the product's windows are written in, 1000 * (mu - muWater)
+// / muWater (air -1000, water 0), with water's attenuation a constant of the stand-in
+// (WaterAttenuation, 0.02/mm); the result is mapped from [VolNormMin, VolNormMax] on that scale to
+// 0..4095. Filter description entries it knows (others are ignored):
 //   "SM:s"   smoothing: each voxel moves by s towards the mean of its six neighbours;
 //   "MAR:..." metal artefact reduction with the voxel mask (one byte per voxel, nonzero = metal):
 //             the detector pixels the metal projects to are bridged by linear interpolation
@@ -30,6 +33,9 @@ public static unsafe class NativeFBPLib
 {
     /// <summary>Detector pixel size in mm at the rotation axis (the stand-in's calibration).</summary>
     public const double DetectorPixelPitch = 0.5;
+
+    /// <summary>Water's attenuation in 1/mm, the 0 of the windows' scale (the stand-in's constant).</summary>
+    public const double WaterAttenuation = 0.02;
 
     private class Engine
     {
@@ -302,14 +308,14 @@ public static unsafe class NativeFBPLib
         {
             for (int c = 0; c < vol.Length; c++)
             {
-                if (e.Mask[c] != 0) vol[c] = (float)e.VolNormMax;
+                if (e.Mask[c] != 0) vol[c] = (float)(WaterAttenuation * (1.0 + e.VolNormMax / 1000.0));
             }
         }
         ushort[] result = new ushort[vol.Length];
         double range = e.VolNormMax - e.VolNormMin;
         for (int c = 0; c < vol.Length; c++)
         {
-            double g = (vol[c] - e.VolNormMin) / range * 4095.0;
+            double g = (1000.0 * (vol[c] - WaterAttenuation) / WaterAttenuation - e.VolNormMin) / range * 4095.0;
             result[c] = (ushort)Math.Max(0.0, Math.Min(4095.0, Math.Round(g)));
         }
         e.Result = result;

@@ -48,7 +48,7 @@ namespace Reconstruction.Tests
             ushort[] middle = vis.GetVolumeSlice(16);
             vis.Release();
             Assert.Equal(32 * 32, middle.Length);
-            // Inside the ball (0.05/mm of the 0.1/mm window): about half of 4095; the corner is air.
+            // Inside the ball (0.05/mm, 1500 in the window -1000..4000): about half of 4095; the corner is air.
             Assert.InRange((int)middle[16 * 32 + 16], 1700, 2400);
             Assert.InRange((int)middle[0], 0, 300);
         }

@@ -25,8 +25,8 @@ namespace Reconstruction.Tests
             p.CenterX = p.CenterY = p.CenterZ = -16.0;
             p.ImageInCount = Count;
             p.ImageInSizeX = p.ImageInSizeY = Size;
-            p.VolNormMin = 0.0;
-            p.VolNormMax = 0.1;
+            p.VolNormMin = -1000.0;
+            p.VolNormMax = 4000.0;
             p.FilterDescription = "MAR:1";
             p.SensorType = FBPLibParams.ESensorType.CSS;
             return p;

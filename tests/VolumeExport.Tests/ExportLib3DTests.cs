@@ -126,6 +126,9 @@ namespace VolumeExport.Tests
             byte[] slice = (byte[])blob;
             Assert.Equal(SyntheticExam.VolX * SyntheticExam.VolY * 2, slice.Length);
             Assert.Equal(slice.Length, export.GetSlice(0).Length);
+            // Slice 6 (z = 0.25 mm): the dense ball at (1.75, 1.25) mm stands out of the soft sphere at (-1.75, -1.75) mm.
+            byte[] middle = export.GetSlice(6);
+            Assert.True(BitConverter.ToUInt16(middle, 2 * (14 * SyntheticExam.VolX + 15)) >= BitConverter.ToUInt16(middle, 2 * (8 * SyntheticExam.VolX + 8)) + 1000);
         }
 
         [Fact]
