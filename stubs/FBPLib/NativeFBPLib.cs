@@ -304,18 +304,21 @@ public static unsafe class NativeFBPLib
                     }
             vol = sm;
         }
+        // onto the windows' scale: water 0, air -1000
+        for (int c = 0; c < vol.Length; c++)
+            vol[c] = (float)(1000.0 * (vol[c] - WaterAttenuation) / WaterAttenuation);
         if (*((byte*)pThis + 500) != 0 && e.Mask != null)
         {
             for (int c = 0; c < vol.Length; c++)
             {
-                if (e.Mask[c] != 0) vol[c] = (float)(WaterAttenuation * (1.0 + e.VolNormMax / 1000.0));
+                if (e.Mask[c] != 0) vol[c] = (float)e.VolNormMax;
             }
         }
         ushort[] result = new ushort[vol.Length];
         double range = e.VolNormMax - e.VolNormMin;
         for (int c = 0; c < vol.Length; c++)
         {
-            double g = (1000.0 * (vol[c] - WaterAttenuation) / WaterAttenuation - e.VolNormMin) / range * 4095.0;
+            double g = (vol[c] - e.VolNormMin) / range * 4095.0;
             result[c] = (ushort)Math.Max(0.0, Math.Min(4095.0, Math.Round(g)));
         }
         e.Result = result;
