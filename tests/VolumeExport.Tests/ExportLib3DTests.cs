@@ -57,8 +57,9 @@ namespace VolumeExport.Tests
             Assert.Equal(ExportProfile.Scanner.GALILEOS, Profiles.currentScanner);
             Assert.Equal(6, export.GetProfileCount());
             Assert.True(File.Exists(ExportFixture.ProfilesFile));
-            Assert.Equal("Third-party implantology", export.GetProfileName(0));
-            Assert.Equal("Airway", export.GetProfileName(2));
+            Assert.Equal("Implantology", export.GetProfileName(0));
+            Assert.Equal("Orthodontics", export.GetProfileName(1));
+            Assert.Equal("Atemwegsvermessung", export.GetProfileName(2));
             Assert.Throws<ArgumentOutOfRangeException>(() => export.GetProfileName(6));
         }
 
