@@ -10,9 +10,9 @@ namespace EVTELIO.Presentation.Common
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         { 
-            // Formats with the installed UI culture but parses back with the current UI culture,
-            // so the two sides can use different separators.
-            return ((decimal)value).ToString(System.Globalization.CultureInfo.InstalledUICulture);
+            // Formats with the current UI culture and parses back with the same culture,
+            // so both sides use the same separators.
+            return ((decimal)value).ToString(System.Globalization.CultureInfo.CurrentUICulture);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
