@@ -134,7 +134,7 @@ namespace EVTELIO.Presentation.TreeViewManager
             {
                 // Any child change rebuilds all wrappers from scratch, so expansion and selection
                 // survive only because they live on the models, not on the wrappers.
-                _subEntries.Clear();
+                ReleaseSubEntries();
                 LoadSubEntries();
                 RaisePropertyChanged("SubEntries");
             }
@@ -148,7 +148,7 @@ namespace EVTELIO.Presentation.TreeViewManager
         /// </summary>
         void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            _subEntries.Clear();
+            ReleaseSubEntries();
             LoadSubEntries();
         }
 
@@ -159,6 +159,17 @@ namespace EVTELIO.Presentation.TreeViewManager
                 TreeViewEntryViewModel viewModel = new TreeViewEntryViewModel(model);
                 _subEntries.Add(viewModel);
             }
+        }
+
+        void ReleaseSubEntries()
+        {
+            foreach (TreeViewEntryViewModel viewModel in _subEntries)
+            {
+                ((INotifyPropertyChanged)viewModel._model).PropertyChanged -= viewModel.OnModelPropertyChanged;
+                viewModel._model.SubEntries.CollectionChanged -= viewModel.OnCollectionChanged;
+                viewModel.ReleaseSubEntries();
+            }
+            _subEntries.Clear();
         }
 
         #endregion
