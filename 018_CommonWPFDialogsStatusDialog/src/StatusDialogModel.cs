@@ -46,7 +46,7 @@ namespace CommonWPFDialogs.StatusDialog
       {
          try
          {
-            _view.Close();
+            _view.Hide();
          }
          catch (Exception ex)
          {
