@@ -430,7 +430,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Writes cos/-sin into row 0 and sin/cos into row 1, in the upper-left block of the matrix,
+	/// Writes cos/sin into row 0 and -sin/cos into row 2, in the upper-left block of the matrix,
 	/// starting from identity.
 	/// </summary>
 	internal unsafe static PositionTransformationMatrix* CreateRotationYMatrix(PositionTransformationMatrix* matrix, double tAngle)
@@ -447,9 +447,9 @@ internal partial class Module1
 		double sin = Math.Sin(tAngle);
 		double cos = Math.Cos(tAngle);
 		m[0] = cos;
-		m[1] = -sin;
-		m[4] = sin;
-		m[5] = cos;
+		m[2] = sin;
+		m[8] = -sin;
+		m[10] = cos;
 		return matrix;
 	}
 
@@ -895,7 +895,12 @@ internal partial class Module1
 			GZipStream gZipStream = new GZipStream(fileStream, CompressionMode.Decompress);
 			int length = *maxSize;
 			array = new byte[length];
-			gZipStream.Read(array, 0, length);
+			int offset = 0;
+			int read;
+			while (offset < length && (read = gZipStream.Read(array, offset, length - offset)) > 0)
+			{
+				offset += read;
+			}
 			gZipStream.Close();
 		}
 		fileStream.Close();
