@@ -138,6 +138,10 @@ namespace TordaDex.Calibration
         {
             //Find active matrix using timestamps of start and end
             int numMatrices = m_iNumMatrices;
+            if (numMatrices == 1)
+            {
+                return GetMatrix(0);
+            }
             // The timestamp is mapped linearly onto the matrix range. For example, with 5
             // matrices, Start 0 and End 1000, a timestamp of 600 gives index 2.4.
             double index = (rTimeStamp - m_StartTimeStamp) * (numMatrices - 1) / (m_EndTimeStamp - m_StartTimeStamp);
