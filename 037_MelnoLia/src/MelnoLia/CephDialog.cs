@@ -212,9 +212,14 @@ namespace MelnoLia
             // angle held then and clamped to the control's range.
             double olddir = Math.Atan2(downvector.Y, downvector.X);
             double newdir = Math.Atan2(ptvector.Y, ptvector.X);
+            double ddir = newdir - olddir;
+            if ( ddir > Math.PI )
+                ddir -= 2*Math.PI;
+            else if ( ddir < -Math.PI )
+                ddir += 2*Math.PI;
 
             // dangle into rotation control delta unit is 3.1415(rad) = 180(deg)
-            decimal dangle = new Decimal((newdir-olddir)/Math.PI*180);
+            decimal dangle = new Decimal(ddir/Math.PI*180);
             decimal newangle = m_MouseDownAngleZ + dangle;
             decimal v1 = Math.Max(rotationControl.Minimum, newangle);
             decimal v2 = Math.Min(rotationControl.Maximum, v1);
