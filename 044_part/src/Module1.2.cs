@@ -681,14 +681,19 @@ internal partial class Module1
 
 	internal static unsafe SharedHandle* AssignSharedHandle(SharedHandle* self, SharedHandle* p)
 	{
-		// The handle is copied before any reference work is done. When the handle is non-null,
-		// DetachShared is applied to the shared block, which lies 40 bytes into the object.
+		// The new handle's shared count, which lies 40 bytes into the object, is raised first.
+		// DetachShared is then applied to the old handle's shared block before the copy.
 		int num = *(int*)p;
-		*(int*)self = num;
 		if (num != 0)
 		{
-			DetachShared((QShared*)(num + 40));
+			++*(int*)(num + 40);
 		}
+		int old = *(int*)self;
+		if (old != 0)
+		{
+			DetachShared((QShared*)(old + 40));
+		}
+		*(int*)self = num;
 		return self;
 	}
 
