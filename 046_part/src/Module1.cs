@@ -268,9 +268,12 @@ internal partial class Module1
 	[global::System.Runtime.CompilerServices.SpecialName]
 	internal static unsafe _variant_t* _op_Assign_9_variant_t(_variant_t* e, _variant_t* varSrc)
 	{
-		// The destination is initialised before VariantCopy so that the copy sees an empty variant
-		// rather than leftover bytes.
-		VariantInit((tagVARIANT*)e);
+		// VariantCopy clears the destination before copying, so its old contents are released.
+		// Self-assignment is skipped because clearing would also clear the source.
+		if ((nint)e == (nint)varSrc)
+		{
+			return e;
+		}
 		int hr = VariantCopy((tagVARIANT*)e, (tagVARIANT*)varSrc);
 		// A negative HRESULT is a failure code. It is raised through _com_issue_error, and the
 		// destination is not returned in that case.
