@@ -1410,7 +1410,7 @@ unsafe internal partial class Module1
 	internal static uint GetRangeCount(std.NativeVector* rThis)
 	{
 		uint result;
-		// The int at offset 4 is the start pointer and the int at offset 12 is the end pointer. A
+		// The int at offset 4 is the start pointer and the int at offset 8 is the end pointer. A
 		// zero start means no storage, so the count is 0. Otherwise the count is the byte distance
 		// shifted right by 2, which counts 4-byte elements: start 0x1000 and end 0x1010 give 16
 		// bytes, so 4.
@@ -1423,7 +1423,7 @@ unsafe internal partial class Module1
 		}
 		else
 		{
-			int t2 = *((int*) ((byte*) rThis + 12));
+			int t2 = *((int*) ((byte*) rThis + 8));
 			int t3 = t2 - t1;
 			int t4 = t3;
 			result = (uint)(t4 >> 2);
