@@ -399,17 +399,23 @@ namespace Implants
 
       protected string[] SplitManufacturerString(string abutmentProductLine)
       {
-          // Splits at the first hyphen only, so a manufacturer name that contains '-' is split in
-          // the wrong place; the productline part keeps any further hyphens.
+          // Splits at the first " - " separator, or at the first hyphen when there is none; the
+          // productline part keeps any further hyphens.
           if (string.IsNullOrEmpty(abutmentProductLine) || !abutmentProductLine.Contains("-"))
           {
               throw new ArgumentException("Invalid/mis-formatted abutment productline");
           }
-          // For "Acme - Line A" this gives sepPos 5 and, after trimming, ["Acme", "Line A"].
-          int sepPos = abutmentProductLine.IndexOf('-');
+          // For "Acme - Line A" this gives sepPos 4 and, after trimming, ["Acme", "Line A"].
+          int sepPos = abutmentProductLine.IndexOf(" - ", StringComparison.Ordinal);
+          int sepLen = 3;
+          if (sepPos < 0)
+          {
+              sepPos = abutmentProductLine.IndexOf('-');
+              sepLen = 1;
+          }
           string[] result = new string[2];
           result[0] = abutmentProductLine.Substring(0, sepPos).Trim();
-          result[1] = abutmentProductLine.Substring(sepPos+1).Trim();
+          result[1] = abutmentProductLine.Substring(sepPos + sepLen).Trim();
           return result;
       }
 
