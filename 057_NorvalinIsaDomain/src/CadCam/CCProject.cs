@@ -264,7 +264,7 @@ namespace Norvalin.Isa.Domain.CadCam {
 					sm.Key = _KeyToActiveSurfaceModel;
 					ActiveSurfaceModel = sm;
 				} catch (Exception) {
-					_Key = Guid.Empty; // only key is relevant, so we just flip key
+					_KeyToActiveSurfaceModel = Guid.Empty; // only key is relevant, so we just clear the active key
 				}
 			}
 		}
