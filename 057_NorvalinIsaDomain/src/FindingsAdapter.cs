@@ -36,7 +36,8 @@ namespace Norvalin.Isa.Domain {
                 AppendChildNode(doc, fiNode, "Description", f.Description);
                 // The position is written as space-separated components, which the Pos parsing
                 // below reads back.
-                AppendChildNode(doc, fiNode, "Pos", f.Position.ToString(" "));
+                if (f.Position != null)
+                    AppendChildNode(doc, fiNode, "Pos", f.Position.ToString(" "));
                 AppendChildNode(doc, fiNode, "Radius", Double2String(f.Radius));
 
                 if (f.SliceThickness != double.NaN)
