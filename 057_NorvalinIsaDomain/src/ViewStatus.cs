@@ -80,8 +80,8 @@ namespace Norvalin.Isa.Domain
 
         /// <summary>
         /// Deep copy: views, transfer functions and the active view are cloned, so edits to the
-        /// copy never reach this instance. PositionPan is not copied, so the clone keeps its own
-        /// freshly constructed pan vector.
+        /// copy never reach this instance. PositionPan is copied into a new vector of its own,
+        /// like Position.
         /// </summary>
         public virtual object Clone()
         {
@@ -94,6 +94,7 @@ namespace Norvalin.Isa.Domain
             // A new vector is built from the components so the clone never shares the position
             // instance with this object.
             pViewStatus.Position = new Vector3d(Position.X, Position.Y, Position.Z);
+            pViewStatus.PositionPan = new Vector3d(PositionPan.X, PositionPan.Y, PositionPan.Z);
 
 
             foreach (View item in Views)
