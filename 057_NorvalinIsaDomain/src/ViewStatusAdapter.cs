@@ -41,7 +41,7 @@ namespace Norvalin.Isa.Domain {
                     AppendChildNode(doc, viwNode, "Active", "1");
                 }
 
-                // The reader expects PanX, PanY and Zoom on every View element.
+                // The reader expects Zoom on every View element. PanX and PanY may be absent.
                 if (viewItem.Pan != null) {
                     node = doc.CreateElement("PanX");
                     node.InnerText = Double2String(viewItem.Pan.X);
@@ -311,16 +311,16 @@ namespace Norvalin.Isa.Domain {
 
                 view.Name = val_str;
                 view.Ori = (node["Orientation"] != null) ? node["Orientation"].InnerText : null;
-                // Zoom, PanX and PanY must be present, otherwise InnerText throws. A value that
-                // does not parse leaves the old zoom or a 0 pan component.
+                // Zoom must be present, otherwise InnerText throws. A value that does not parse
+                // leaves the old zoom, and a missing or unparsable pan value gives a 0 component.
                 if (float.TryParse(node["Zoom"].InnerText, numberStyle, culture, out val_float))
                     view.Zoom = val_float;
 
                 // Pan is always replaced with a new vector, even when parsing fails.
                 var pan = new Vector2d();
-                if (double.TryParse(node["PanX"].InnerText, numberStyle, culture, out val_double))
+                if (node["PanX"] != null && double.TryParse(node["PanX"].InnerText, numberStyle, culture, out val_double))
                     pan.X = val_double;
-                if (double.TryParse(node["PanY"].InnerText, numberStyle, culture, out val_double))
+                if (node["PanY"] != null && double.TryParse(node["PanY"].InnerText, numberStyle, culture, out val_double))
                     pan.Y = val_double;
                 view.Pan = pan;
 
