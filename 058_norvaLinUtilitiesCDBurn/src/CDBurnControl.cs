@@ -45,6 +45,7 @@ namespace norvaLin.Utilities.CDBurn
         bool m_IsSimulation = false;
         bool m_IsDeleteDir = false;
         bool m_IsBurnerReady = false;
+        bool m_IsBurnSucceeded = false;
         bool m_IsDebugMode = true;
         private ResourceManager _resources;
         private System.Windows.Forms.ProgressBar progressBarCDBurn;
@@ -221,9 +222,8 @@ namespace norvaLin.Utilities.CDBurn
 
         private void BurnCD([MarshalAs(UnmanagedType.U1)] bool simulate, [MarshalAs(UnmanagedType.U1)] bool closeAfterBurn)
         {
-            // A false result means no burner was found, and nothing happens: the buttons stay
-            // disabled and nothing is logged. Disc problems throw instead and reach the catch in
-            // OnBurn.
+            // A false result means no burner was found: the buttons are enabled again and nothing
+            // is logged. Disc problems throw instead and reach the catch in OnBurn.
             if (IsReadyToBurn())
             {
                 LogText(String.Format("Record {0}:{1}", simulate, closeAfterBurn));
@@ -236,6 +236,11 @@ namespace norvaLin.Utilities.CDBurn
                 // back later through the three events hooked in InstanciateBurner, which may be
                 // raised off the UI thread.
                 m_CDBurner.RecordDisc(m_BurnDirectory, IsDebugMode, true, false, closeAfterBurn);
+            }
+            else
+            {
+                buttonBurn.Enabled = true;
+                buttonCancel.Enabled = true;
             }
         }
 
@@ -418,6 +423,7 @@ namespace norvaLin.Utilities.CDBurn
             // This line runs on whichever thread raises the event, before the switch to the UI
             // thread.
             LogText(string.Format("CDBurn complete, succeed? = {0}", isSucceed));
+            m_IsBurnSucceeded = isSucceed;
 
             if (this.InvokeRequired)
             {
@@ -549,9 +555,8 @@ namespace norvaLin.Utilities.CDBurn
                 GC.Collect();
             }
 
-            // The temp folder is deleted after any burn that ends in this handler, because
-            // isSucceed is never passed through to this method.
-            if (IsDeleteDir)
+            // The temp folder is deleted only after a burn that reported success.
+            if (IsDeleteDir && m_IsBurnSucceeded)
             {
                 DeleteTempFiles();
             }
@@ -700,8 +705,8 @@ namespace norvaLin.Utilities.CDBurn
             }
             catch (System.Exception ex)
             {
-                // The buttons are enabled again only here and in the finish and error handlers.
-                // When IsReadyToBurn returns false without throwing, both stay disabled.
+                // The buttons are enabled again here, in BurnCD when no burner was found, and in
+                // the finish and error handlers.
                 buttonBurn.Enabled = true;
                 buttonCancel.Enabled = true;
                 LogError(ex);
