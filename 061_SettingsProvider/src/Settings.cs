@@ -461,7 +461,7 @@ namespace SettingsProvider
             object objValue = GetUserSettingValue(szSettingName, TableSettingsColumns.eCol_RelUserValueDouble);
             if (objValue != null)
             {
-                // Unboxing needs an exact boxed double. Anything else, including DBNull, yields 0
+                // Unboxing needs an exact boxed double. Anything else yields 0
                 // here rather than the default setting.
                 try
                 {
@@ -591,14 +591,21 @@ namespace SettingsProvider
 
         public void DeleteUserSettingCurrentUser(string szRegisteredObject, string szSettingName)
         {
-            // The cached user dataset is not refreshed here. Getters keep returning the deleted
-            // value until a reload is forced or the user or object changes.
+            // A loaded user dataset is reloaded so getters stop returning the deleted value.
             m_dataLayer.DeleteUserSetting(User, szRegisteredObject, szSettingName);
+            if (m_dataSetUser != null)
+            {
+                FillUserSettings(m_szUser, m_szRegisteredObject, true);
+            }
         }
 
         public void DeleteUserSettingsCurrentUser(string szRegisteredObject)
         {
             m_dataLayer.DeleteUserSettings(User, szRegisteredObject);
+            if (m_dataSetUser != null)
+            {
+                FillUserSettings(m_szUser, m_szRegisteredObject, true);
+            }
         }
 
         public string User
@@ -787,9 +794,13 @@ namespace SettingsProvider
                 DataTable dataTableSettings = m_dataSetUser.Tables[0];
                 if (dataTableSettings != null)
                 {
-                    // Unlike the default lookup, DBNull is passed through unchanged. Callers see a
-                    // non-null value even when the user column is empty.
+                    // An empty user column (DBNull) is returned as null, so callers fall back to
+                    // the default setting.
                     retVal = FindValueInTable(dataTableSettings, szSettingName, TableSettingsColumns.eCol_Name, iColValue);
+                    if (retVal is DBNull)
+                    {
+                        retVal = null;
+                    }
                 }
                 else
                 {
