@@ -48,6 +48,7 @@ namespace SettingsProvider
 				}
 				catch(Exception e)
 				{
+					m_dbCon = null;
 					throw new SettingsProviderException("cannot open database connection: " +
 														e.Message);
 				}
@@ -114,6 +115,10 @@ namespace SettingsProvider
 		/// </summary>
 		public bool HasDefaultSetting(string szRegisteredObject, string szSettingName)
 		{
+			if (m_dbCon == null)
+			{
+				this.OpenConnection();
+			}
 			return (GetSettingID(szRegisteredObject, szSettingName) != null) ? true : false;
 		}
 
@@ -619,14 +624,12 @@ namespace SettingsProvider
 
 				// make string				
 				string sSQL;
-				// Both ids are compared as quoted text, relying on the database to convert them
-				// for the comparison.
-				sSQL = "DELETE * FROM SettingsUserRelation WHERE SettingsID='";
+				// Both ids are written as numeric literals, matching the id columns.
+				sSQL = "DELETE * FROM SettingsUserRelation WHERE SettingsID=";
 				sSQL += objResult.ToString();
-				sSQL += "' AND ";
-				sSQL += "UserID='";
+				sSQL += " AND ";
+				sSQL += "UserID=";
 				sSQL += objResultUser.ToString();
-				sSQL += "'";
 
 				IDbCommand dbCmd = DBAccessFabric.GetCommandObject(m_szDatabaseType,
 					m_dbCon);
