@@ -65,9 +65,9 @@ namespace SettingsProvider
             DataRow         row;
 
             // Settings
-            szXPath             = "/hiVisSettings/hiVisDefaultSettings/registeredObjects/registeredObject[@name='";
-            szXPath            += szRegisteredObject;
-            szXPath            += "']/setting";
+            szXPath             = "/hiVisSettings/hiVisDefaultSettings/registeredObjects/registeredObject[@name=";
+            szXPath            += XPathLiteral( szRegisteredObject );
+            szXPath            += "]/setting";
             wholeNodeList       = m_xmlDoc.SelectNodes(szXPath);
             // Clear removes rows but keeps tables. The dataSet must not already hold a table named
             // "DefaultSettings", or Tables.Add below throws.
@@ -139,11 +139,11 @@ namespace SettingsProvider
             DataRow         row;
 
             // Settings
-            szXPath             = "/hiVisSettings/hiVisUserSettings/user[@name='";
-            szXPath            += szUser;
-            szXPath            += "']/registeredObjects/registeredObject[@name='";
-            szXPath            += szRegisteredObject;
-            szXPath            += "']/setting";
+            szXPath             = "/hiVisSettings/hiVisUserSettings/user[@name=";
+            szXPath            += XPathLiteral( szUser );
+            szXPath            += "]/registeredObjects/registeredObject[@name=";
+            szXPath            += XPathLiteral( szRegisteredObject );
+            szXPath            += "]/setting";
             wholeNodeList       = m_xmlDoc.SelectNodes( szXPath );
             dataSet.Clear();
 
@@ -213,9 +213,9 @@ namespace SettingsProvider
             DataRow         row;
 
             // Settings
-            szXPath             = "/hiVisSettings/hiVisUserSettings/user[@name='";
-            szXPath            += szName;
-            szXPath            += "']";
+            szXPath             = "/hiVisSettings/hiVisUserSettings/user[@name=";
+            szXPath            += XPathLiteral( szName );
+            szXPath            += "]";
             wholeNodeList       = m_xmlDoc.SelectNodes( szXPath );
 
             // Each user element with this name gives its own row. If a name was inserted twice,
@@ -292,14 +292,14 @@ namespace SettingsProvider
             String          szXPath;
             XmlNode         xmlNode;
 
-            szXPath         = "/hiVisSettings/hiVisUserSettings/user[@name='";
-            szXPath        += szUsername;
-            szXPath        += "']";
-            szXPath        += "/registeredObjects/registeredObject[@name='";
-            szXPath        += szRegisteredObject;
-            szXPath        += "']/setting[@name='";
-            szXPath        += szSettingName;
-            szXPath        += "']";
+            szXPath         = "/hiVisSettings/hiVisUserSettings/user[@name=";
+            szXPath        += XPathLiteral( szUsername );
+            szXPath        += "]";
+            szXPath        += "/registeredObjects/registeredObject[@name=";
+            szXPath        += XPathLiteral( szRegisteredObject );
+            szXPath        += "]/setting[@name=";
+            szXPath        += XPathLiteral( szSettingName );
+            szXPath        += "]";
 
             xmlNode     = m_xmlDoc.SelectSingleNode( szXPath );
             if (xmlNode != null)
@@ -367,11 +367,11 @@ namespace SettingsProvider
         {
             String          szXPath;
 
-            szXPath         = "/hiVisSettings/hiVisDefaultSettings/registeredObjects/registeredObject[@name='";
-            szXPath        += szRegisteredObject;
-            szXPath        += "']/setting[@name='";
-            szXPath        += szSettingName;
-            szXPath        += "']";
+            szXPath         = "/hiVisSettings/hiVisDefaultSettings/registeredObjects/registeredObject[@name=";
+            szXPath        += XPathLiteral( szRegisteredObject );
+            szXPath        += "]/setting[@name=";
+            szXPath        += XPathLiteral( szSettingName );
+            szXPath        += "]";
 
             return m_xmlDoc.SelectSingleNode( szXPath ) != null;
         }
@@ -383,13 +383,13 @@ namespace SettingsProvider
         {
             String          szXPath;
 
-            szXPath         = "/hiVisSettings/hiVisUserSettings/user[@name='";
-            szXPath        += szUsername;
-            szXPath        += "']/registeredObjects/registeredObject[@name='";
-            szXPath        += szRegisteredObject;
-            szXPath        += "']/setting[@name='";
-            szXPath        += szSettingName;
-            szXPath        += "']";
+            szXPath         = "/hiVisSettings/hiVisUserSettings/user[@name=";
+            szXPath        += XPathLiteral( szUsername );
+            szXPath        += "]/registeredObjects/registeredObject[@name=";
+            szXPath        += XPathLiteral( szRegisteredObject );
+            szXPath        += "]/setting[@name=";
+            szXPath        += XPathLiteral( szSettingName );
+            szXPath        += "]";
 
             RemoveNodes( szXPath );
         }
@@ -401,11 +401,11 @@ namespace SettingsProvider
         {
             String          szXPath;
 
-            szXPath         = "/hiVisSettings/hiVisUserSettings/user[@name='";
-            szXPath        += szUsername;
-            szXPath        += "']/registeredObjects/registeredObject[@name='";
-            szXPath        += szRegisteredObject;
-            szXPath        += "']";
+            szXPath         = "/hiVisSettings/hiVisUserSettings/user[@name=";
+            szXPath        += XPathLiteral( szUsername );
+            szXPath        += "]/registeredObjects/registeredObject[@name=";
+            szXPath        += XPathLiteral( szRegisteredObject );
+            szXPath        += "]";
 
             RemoveNodes( szXPath );
         }
@@ -448,14 +448,14 @@ namespace SettingsProvider
             String          szXPath;
             XmlNode         xmlNode;
 
-            szXPath         = "/hiVisSettings/hiVisUserSettings/user[@name='";
-            szXPath        += szUsername;
-            szXPath        += "']";
-            szXPath        += "/registeredObjects/registeredObject[@name='";
-            szXPath        += szRegisteredObject;
-            szXPath        += "']/setting[@name='";
-            szXPath        += szSettingName;
-            szXPath        += "']";
+            szXPath         = "/hiVisSettings/hiVisUserSettings/user[@name=";
+            szXPath        += XPathLiteral( szUsername );
+            szXPath        += "]";
+            szXPath        += "/registeredObjects/registeredObject[@name=";
+            szXPath        += XPathLiteral( szRegisteredObject );
+            szXPath        += "]/setting[@name=";
+            szXPath        += XPathLiteral( szSettingName );
+            szXPath        += "]";
 
             // If duplicate settings exist, only the first in document order is changed.
             xmlNode         = m_xmlDoc.SelectSingleNode( szXPath );
@@ -477,9 +477,9 @@ namespace SettingsProvider
             XmlElement      xmlElement;
             String          szXPath;
 
-            szXPath                 = "/hiVisSettings/hiVisUserSettings/user[@name='";
-            szXPath                += szUsername;
-            szXPath                += "']/registeredObjects";
+            szXPath                 = "/hiVisSettings/hiVisUserSettings/user[@name=";
+            szXPath                += XPathLiteral( szUsername );
+            szXPath                += "]/registeredObjects";
             XmlNode         xmlNodeRegisteredObjects = m_xmlDoc.SelectSingleNode( szXPath );
             
             if (xmlNodeRegisteredObjects == null )
@@ -489,9 +489,9 @@ namespace SettingsProvider
 
             // This path is relative to the user's registeredObjects node, so the object is looked
             // up only for this user.
-            szXPath                 = "registeredObject[@name='";
-            szXPath                += szRegisteredObject;
-            szXPath                += "']";
+            szXPath                 = "registeredObject[@name=";
+            szXPath                += XPathLiteral( szRegisteredObject );
+            szXPath                += "]";
             XmlNode xmlNodeRegO     = xmlNodeRegisteredObjects.SelectSingleNode( szXPath );
 
             // The registeredObject element is created the first time a setting is stored for it.
@@ -511,6 +511,27 @@ namespace SettingsProvider
             xmlElementSetting.SetAttribute( "type", szSettingType );
             xmlElementSetting.InnerText     = szSettingValue;
             xmlNodeRegO.AppendChild( xmlElementSetting );
+        }
+
+
+        /// <summary>
+        /// Returns the value as an XPath string literal, including its quotes.
+        /// </summary>
+        private static String XPathLiteral( String szValue )
+        {
+            if (szValue == null)
+            {
+                return "''";
+            }
+            if (szValue.IndexOf('\'') < 0)
+            {
+                return "'" + szValue + "'";
+            }
+            if (szValue.IndexOf('"') < 0)
+            {
+                return "\"" + szValue + "\"";
+            }
+            return "concat('" + szValue.Replace("'", "',\"'\",'") + "')";
         }
     }
 }
