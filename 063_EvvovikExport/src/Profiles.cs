@@ -373,9 +373,10 @@ namespace Evvovik.Export
                         ExportLib3D.GetLogger().Info("Invalid profiles.xml - at least one profile is needed for scanner '" + currentScanner + "'.\n");
                         throw new Exception("Invalid profiles.xml - at least one profile is needed for scanner '" + currentScanner + "'.");
                     }
-                    // A stored index that is out of range is not checked here and throws, which
-                    // Load reports as a load failure.
-                    if (p.currentProfiles[p.selectedProfiles[(int)currentScanner]].scanner != currentScanner)
+                    // A stored index that is out of range or belongs to another scanner is
+                    // pointed at the scanner's first profile.
+                    int sel = p.selectedProfiles[(int)currentScanner];
+                    if (sel < 0 || sel >= p.currentProfiles.Count || p.currentProfiles[sel].scanner != currentScanner)
                     {
                         p.selectedProfiles[(int)currentScanner] = si;
                     }
