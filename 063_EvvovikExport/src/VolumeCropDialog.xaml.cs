@@ -42,8 +42,8 @@ namespace Evvovik.Export
             this.backgroundWorker.CancelAsync();
 
             // This busy-waits on whichever thread calls Stop(). It ends only when
-            // generateCephPreview sets completed, and it never ends if no worker was started or if
-            // an exception is thrown before any completed assignment.
+            // generateCephPreview or the DoWork exception handler sets completed, and it never
+            // ends if no worker was started.
             while (!this.completed)
             {
                 System.Threading.Thread.Sleep(100);
@@ -185,6 +185,7 @@ namespace Evvovik.Export
             }
             catch(Exception e)
             {
+                this.completed = true;
                 ExportLib3D.GetLogger().Fatal("Exception: " + e.Message);
                 if (e.InnerException != null && e.InnerException.Message != null)
                 {
