@@ -97,7 +97,7 @@ namespace JALNOTRA.Business.ConstAccept2D
                 // the running executable, not the working directory.
                 var modulePath = System.IO.Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
 
-                using (var stream = new FileStream(ConfigFilePath, FileMode.Open))
+                using (var stream = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read))
                 {
                     var document = new XPathDocument(XmlReader.Create(stream,
                         new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }));
