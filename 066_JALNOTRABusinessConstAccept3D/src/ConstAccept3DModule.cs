@@ -106,7 +106,7 @@ namespace JALNOTRA.Business.ConstAccept3D
             {
                 var currentProcessDirectory = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
                 XPathDocument xpathdoc;
-                using (var fs = new FileStream(ConfigFilePath, FileMode.Open))
+                using (var fs = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read))
                 {
                     xpathdoc = new XPathDocument(fs);
                 }
