@@ -54,7 +54,7 @@ namespace JALNOTRA.Business.CtrlTake2D
                 string exePath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
 
                 //get config file for initialization
-                FileStream fStream = new FileStream(ConfigFilePath, FileMode.Open);
+                FileStream fStream = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                 XmlReaderSettings readerSettings = new XmlReaderSettings();
                 // Prohibiting DTDs and clearing the resolver keeps the parse from fetching or
                 // expanding anything outside the file.
