@@ -55,7 +55,7 @@ namespace JALNOTRA.Business.CtrlTake3D
                 XPathDocument configPath;
                 // FileMode.Open throws when the file is missing; the catch below shows the error
                 // and the module then continues with no models.
-                using (var fileStream = new FileStream(ConfigFilePath, FileMode.Open))
+                using (var fileStream = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read))
                 {
                     configPath = new XPathDocument(fileStream);
                 }
