@@ -86,8 +86,8 @@ namespace JALNOTRA.Business.CtrlTake3D
             if (e.PropertyName == "State")
             {
                 string imagePath;
-                // A COM state id missing from the configuration gives a null name here, and
-                // TryGetValue throws on a null key.
+                // A COM state id missing from the configuration gives a null name here, for which
+                // StateImages finds no image.
                 if (StateImages.TryGetValue(State, out imagePath))
                 {
                     TreeViewEntry.ImagePath = imagePath;
