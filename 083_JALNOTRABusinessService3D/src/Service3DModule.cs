@@ -109,7 +109,7 @@ namespace JALNOTRA.Business.Service3D
                 String exePath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
 
                 //Konfiguration des Modules mittels XmlDocument erzeugen
-                FileStream fs = new FileStream(this.ConfigFilePath, FileMode.Open);
+                FileStream fs = new FileStream(this.ConfigFilePath, FileMode.Open, FileAccess.Read);
                 // The stream is opened for reading and is never closed here, so the configuration
                 // file stays open for the lifetime of the process.
                 XPathDocument doc = new XPathDocument(fs);
