@@ -410,9 +410,8 @@ namespace JALNOTRA.Business.SWUpdate
         }
 
         /// <summary>
-        /// Adds a component entry when position i is missing or its text differs. Nothing is
-        /// removed, so a changed text adds a new entry at the end and later positions stop matching
-        /// Components.
+        /// Adds a component entry when position i is missing, or replaces the entry at position i
+        /// when its text differs, so positions keep matching Components.
         /// </summary>
         private void UpdateTreeComponent()
         {
@@ -429,7 +428,10 @@ namespace JALNOTRA.Business.SWUpdate
                     StateComIds.TryGetValue(8, out stateId);
                     if (StateImages.TryGetValue(stateId, out stateImagePath))
                         newComponent.ImagePath = stateImagePath;
-                    TreeViewEntry.SubEntries.Add(newComponent);
+                    if (TreeViewEntry.SubEntries.Count > i)
+                        TreeViewEntry.SubEntries[i] = newComponent;
+                    else
+                        TreeViewEntry.SubEntries.Add(newComponent);
                 }
             }
             if (_isActive)
@@ -459,7 +461,10 @@ namespace JALNOTRA.Business.SWUpdate
                         if (StateImages.TryGetValue(stateId, out stateImagePath))
                             newVersion.ImagePath = stateImagePath;
 
-                        TreeViewEntry.SubEntries[i].SubEntries.Add(newVersion);
+                        if (TreeViewEntry.SubEntries[i].SubEntries.Count > j)
+                            TreeViewEntry.SubEntries[i].SubEntries[j] = newVersion;
+                        else
+                            TreeViewEntry.SubEntries[i].SubEntries.Add(newVersion);
                         // Each added version collapses its component, but expanding the page entry
                         // below still shows the component list.
                         TreeViewEntry.SubEntries[i].IsExpanded = false;
