@@ -239,6 +239,9 @@ namespace JALNOTRA.Business.SWUpdate
         /// </summary>
         public override void Cancel()
         {
+            if (TreeViewEntry.IsSelected)
+                return;
+
             foreach (ITreeViewEntry version in TreeViewEntry.SubEntries)
             {
                 if (version.IsSelected || TreeViewEntry.IsSelected)
