@@ -248,9 +248,8 @@ namespace JALNOTRA.Business.SWUpdate.COM
         /// </summary>
         public int ClearTreeViewEntries()
         {
-            // Unlike AddVersion, this clears the collection on the calling thread without going
-            // through Dispatcher.
-            ClearVersions();
+            // Like AddVersion, the collection change is marshalled onto Dispatcher synchronously.
+            Dispatcher.Invoke(DispatcherPriority.Normal, new Action(ClearVersions));
             return 1;
         }
 
