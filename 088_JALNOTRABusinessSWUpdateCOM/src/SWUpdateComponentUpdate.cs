@@ -284,7 +284,7 @@ namespace JALNOTRA.Business.SWUpdate.COM
         {
             // Clears every component together with its versions; the selection indexes are not
             // reset, so they may point past the end afterwards.
-            ClearComponents();
+            Dispatcher.Invoke(DispatcherPriority.Normal, new Action(ClearComponents));
             return 1;
         }
 

@@ -25,7 +25,8 @@ namespace JalnotraService.Tests
             Assert.Equal("2.1", update.Components[1].Versions.Single().Text);
             Assert.Equal(2, update.Components[1].States["2.1"]);
 
-            update.ClearTreeViewEntries();
+            // what ClearTreeViewEntries runs through the dispatcher
+            update.ClearComponents();
             Assert.Empty(update.Components);
         }
 
