@@ -266,7 +266,7 @@ namespace JALNOTRA.Business.SWUpdate.COM
 
         public int ClearTreeViewEntries()
         {
-            ClearVersions();
+            Dispatcher.Invoke(DispatcherPriority.Normal, new Action(ClearVersions));
             return 1;
         }
 
