@@ -198,6 +198,8 @@ namespace JALNOTRA.Presentation.Reset3D
             {
                 case "IsDebug":
                     RaisePropertyChanged("IsDebug");
+                    if (_saveDataCommand != null)
+                        _saveDataCommand.RaiseCanExecuteChanged();
                     break;
 
                 case "StatusText":
@@ -312,9 +314,8 @@ namespace JALNOTRA.Presentation.Reset3D
 
         bool CanSaveData()
         {
-            // Saving is allowed only in debug mode. No CanExecuteChanged is raised when IsDebug
-            // changes, so a bound button may not re-evaluate this until the command system
-            // requeries it.
+            // Saving is allowed only in debug mode. CanExecuteChanged is raised when IsDebug
+            // changes, so a bound button re-evaluates this.
             return (IsDebug);
         }
         #endregion
