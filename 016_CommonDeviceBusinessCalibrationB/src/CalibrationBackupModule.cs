@@ -65,7 +65,7 @@ namespace CommonDevice.Business.CalibrationBackup
                 string path = System.IO.Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
 
                 XPathDocument document;
-                using (FileStream configFile = new FileStream(ConfigFilePath, FileMode.Open))
+                using (FileStream configFile = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read))
                 {
                     document = new XPathDocument(configFile);
                 }

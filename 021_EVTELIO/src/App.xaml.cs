@@ -113,7 +113,7 @@ namespace EVTELIO
 		/// </summary>
 		private string GetXmlConfig(string verb)
 		{
-		    FileStream isFile = new FileStream(_configFilePath, FileMode.Open);
+		    FileStream isFile = new FileStream(_configFilePath, FileMode.Open, FileAccess.Read);
 			XPathDocument document = new XPathDocument(isFile);
 			XPathNavigator navigator = document.CreateNavigator();	
 

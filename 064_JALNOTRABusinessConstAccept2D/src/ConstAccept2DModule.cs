@@ -53,7 +53,7 @@ namespace JALNOTRA.Business.ConstAccept2D
                 var isAcceptance = true;
                 try
                 {
-                    using (var stream = new FileStream(ConfigFilePath, FileMode.Open))
+                    using (var stream = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read))
                     {
                         var document = new XPathDocument(XmlReader.Create(stream,
                             new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }));

@@ -64,7 +64,7 @@ namespace JALNOTRA.Business.ConstAccept3D
                 try
                 {
                     XPathDocument xpathdoc;
-                    using (var fs = new FileStream(ConfigFilePath, FileMode.Open))
+                    using (var fs = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read))
                     {
                         xpathdoc = new XPathDocument(fs);
                     }

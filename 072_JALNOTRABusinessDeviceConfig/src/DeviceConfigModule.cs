@@ -74,7 +74,7 @@ namespace JALNOTRA.Business.DeviceConfig
 				string progPath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
 
 				// load ModelConfig
-				var fs = new FileStream(ConfigFilePath, FileMode.Open);
+				var fs = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read);
 
 				var reader = new XPathDocument(fs);
 				XPathNavigator navigator = reader.CreateNavigator();

@@ -56,7 +56,7 @@ namespace JALNOTRA.Business.PluginConfig
             {
                 // Relative image paths in the config are resolved against the executable's folder.
                 var path = Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
-                var fs = new FileStream(ConfigFilePath, FileMode.Open);
+                var fs = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read);
                 // DTDs are prohibited and no resolver is set, so no external entities or documents
                 // are loaded while parsing.
                 var readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };

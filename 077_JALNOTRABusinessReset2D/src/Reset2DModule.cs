@@ -67,7 +67,7 @@ namespace JALNOTRA.Business.Reset2D
                     Process.GetCurrentProcess().MainModule.FileName);
 
                 // Open main configuration file.
-                FileStream stream = new FileStream(ConfigFilePath, FileMode.Open);
+                FileStream stream = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read);
                 var readerSettings = new XmlReaderSettings();
                 // DTDs are parsed, but with no XmlResolver, external DTDs and entities referenced
                 // by the file are not loaded.

@@ -57,7 +57,7 @@ namespace JALNOTRA.Business.Reset3D
                 Models = new List<IModelBase>();
                 string appimgpath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
 
-                FileStream fs = new FileStream(ConfigFilePath, FileMode.Open);
+                FileStream fs = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read);
                 XPathDocument doc = new XPathDocument(fs);
                 XPathNavigator nav = doc.CreateNavigator();
 

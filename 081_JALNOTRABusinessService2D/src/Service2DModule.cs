@@ -58,7 +58,7 @@ namespace JALNOTRA.Business.Service2D
                 string assemblyPath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
 
                 //Initialize models (views) from config data
-                FileStream configFile = new FileStream(ConfigFilePath, FileMode.Open);
+                FileStream configFile = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read);
                 // With XmlResolver set to null, the reader does not fetch external resources that
                 // the config file refers to.
                 XPathDocument xDocument = new XPathDocument(XmlReader.Create(configFile, new XmlReaderSettings { XmlResolver = null }));

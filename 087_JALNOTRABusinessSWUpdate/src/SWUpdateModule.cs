@@ -99,7 +99,7 @@ namespace JALNOTRA.Business.SWUpdate
                 string executeablePath = Path.GetDirectoryName(applicationFileName);
 
 
-                FileStream fileStream = new FileStream(ConfigFilePath, FileMode.Open);
+                FileStream fileStream = new FileStream(ConfigFilePath, FileMode.Open, FileAccess.Read);
                 // DTDs are ignored and no external resolver is set, so the configuration cannot
                 // pull in outside entities.
                 XmlReaderSettings readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
