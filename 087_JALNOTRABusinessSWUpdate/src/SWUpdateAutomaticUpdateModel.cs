@@ -236,6 +236,8 @@ namespace JALNOTRA.Business.SWUpdate
         {
             // Deactivation is skipped while the parent or any version sub-entry is still selected,
             // so moving inside this subtree keeps the loaded versions.
+            if (TreeViewEntry.IsSelected)
+                return;
             foreach (ITreeViewEntry subEntry in TreeViewEntry.SubEntries)
             {
                 if (subEntry.IsSelected || TreeViewEntry.IsSelected)

@@ -324,6 +324,8 @@ namespace JALNOTRA.Business.SWUpdate
         /// </summary>
         public override void Cancel()
         {
+            if (TreeViewEntry.IsSelected)
+                return;
 
             foreach (ITreeViewEntry component in TreeViewEntry.SubEntries)
             {
