@@ -70,6 +70,24 @@ namespace CDBurn.Tests
         }
 
         [Fact]
+        public void AFailedBurnKeepsTheFolder()
+        {
+            // 800 MB do not fit on the CD: the burn fails
+            using (FileStream big = File.Create(Path.Combine(_source, "big.raw")))
+                big.SetLength(800L * 1024 * 1024);
+            List<string> statuses = new List<string>();
+            using (MessageBoxAnswerer boxes = new MessageBoxAnswerer(DialogResult.OK))
+            using (CDBurnControl control = OpenControl(_source, statuses))
+            {
+                control.IsDeleteDir = true;
+                control.ShowDialog();
+
+                Assert.NotEmpty(boxes.Texts);
+                Assert.True(File.Exists(Path.Combine(_source, "scan.raw")));
+            }
+        }
+
+        [Fact]
         public void ANonBlankMediumIsRefusedWithTheControlsMessage()
         {
             // both drives hold a used disc, so the preferred one has one

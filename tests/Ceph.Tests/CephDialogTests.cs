@@ -126,6 +126,10 @@ namespace Ceph.Tests
                 decimal v = f.Get<RotationControl>("rotationControl").Value;
                 Assert.InRange(v, -10m, -9m);
                 Assert.Equal((double)v, f.Controller->m_RotZ);
+                // across the left horizontal the sweep is about 11 degrees back, not almost a full turn
+                f.Call("imageVolSlice_MouseDown", viewer, new MouseEventArgs(MouseButtons.Left, 1, cx - 100, cy - 10, 0));
+                f.Call("imageVolSlice_MouseMove", viewer, new MouseEventArgs(MouseButtons.Left, 0, cx - 100, cy + 10, 0));
+                Assert.InRange(f.Get<RotationControl>("rotationControl").Value, v - 12m, v - 11m);
             }
         }
 

@@ -134,6 +134,15 @@ namespace Domain.Tests
         }
 
         [Fact]
+        public void A_finding_read_without_a_full_position_is_written_back_without_one()
+        {
+            var scan = new VolumeScan();
+            scan.UpdateFindingsFromGalileosXML("<Findings><Finding><Title>Cyst</Title><Pos>1 2</Pos><Timestamp>2014-03-16T08:00:00</Timestamp></Finding></Findings>");
+            Assert.Null(scan.FindingProject.Findings[0].Position);
+            Assert.DoesNotContain("<Pos>", scan.GetFingingsAsGalileosXML());
+        }
+
+        [Fact]
         public void Findings_xml_without_timestamp_is_refused_and_keeps_the_old_findings()
         {
             var scan = new VolumeScan();

@@ -95,6 +95,17 @@ public class CalibrationTests : IDisposable
     }
 
     [Fact]
+    public void ASingleMatrixAnswersEveryTimestamp()
+    {
+        double[] data = new double[12];
+        for (int i = 0; i < data.Length; i++)
+            data[i] = i;
+        GeometricParametersIO io = new GeometricParametersIO();
+        io.SetMatrices(data, 0, 1000, 1);
+        Assert.Equal(data, io.GetMatrix(500.0));
+    }
+
+    [Fact]
     public void LoadsCalibrationFileAndFindsTheCentre()
     {
         double[] centre = { 12.5, -3, 40 };

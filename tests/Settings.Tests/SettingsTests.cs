@@ -66,6 +66,8 @@ namespace Settings.Tests
             Assert.False(settings.GetUserSettingBoolValue("ShowScale", true));
             Assert.Equal(150, settings.GetUserSettingIntValue("Zoom"));
             Assert.Equal(0.8, settings.GetUserSettingDoubleValue("Gamma", 2.5));
+            // A user value of another type gives the caller's default too.
+            Assert.Equal(7, settings.GetUserSettingIntValue("Caption", 7));
 
             // The second write of each setting updates the row written first.
             settings.UpdateOrInsertUserSetting("Caption", "Nerve");
@@ -113,6 +115,7 @@ namespace Settings.Tests
 
             settings.DeleteUserSettingCurrentUser("Viewer", "Zoom");
             Assert.False(settings.HasUserSetting(user, "Viewer", "Zoom"));
+            Assert.Equal(100, settings.GetUserSettingIntValue("Zoom"));
             Assert.True(settings.HasUserSetting(user, "Viewer", "Gamma"));
 
             settings.DeleteUserSettingsCurrentUser("Viewer");
@@ -123,6 +126,22 @@ namespace Settings.Tests
             Assert.Equal(0, settings.FillUserSettings(user, "Viewer"));
             Assert.Equal(100, settings.GetUserSettingIntValue("Zoom"));
             settings.CloseConnection();
+        }
+
+        [Fact]
+        public void AUserNameWithAnApostropheKeepsItsSettingsInTheFile()
+        {
+            string store = SettingsLayers.Store("XML");
+            string user = "O'Brien" + SettingsLayers.NewUser();
+            var settings = SettingsLayers.Open("XML", store);
+            settings.FillUserSettings(user, "Viewer");
+            settings.UpdateOrInsertUserSetting("Zoom", 150);
+            settings.UpdateOrInsertUserSetting("Zoom", 75);
+            settings.CloseConnection();
+
+            var reopened = SettingsLayers.Open("XML", store);
+            Assert.Equal(1, reopened.FillUserSettings(user, "Viewer"));
+            Assert.Equal(75, reopened.GetUserSettingIntValue("Zoom"));
         }
 
         [Fact]

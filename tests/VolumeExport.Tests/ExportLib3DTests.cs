@@ -97,6 +97,12 @@ namespace VolumeExport.Tests
             Profiles.ResetInstance();
             Assert.Equal(2, export.GetSelectedProfileIndex());
             Assert.Equal(42, Profiles.Instance.GetSelectedProfileObject().valueShift);
+
+            // a selection of a profile that is not in the list loads as the scanner's first profile
+            Profiles.Instance.SetSelectedProfileObject(new ExportProfile());
+            Profiles.Instance.Save();
+            Profiles.ResetInstance();
+            Assert.Equal(0, export.GetSelectedProfileIndex());
         }
 
         [Fact]
