@@ -182,7 +182,7 @@ namespace BrireFen
         /// A step index above 0 first ends the previous step with exit code 0, which marks it
         /// succeeded and fills the bar. This happens even if it was already ended as aborted.
         /// </summary>
-        public virtual void OnStepBegin(int step, int totalPrograss)
+        public virtual void OnStepBegin(int step, int totalProgress)
         {
             if (step > 0)
             {
@@ -191,14 +191,14 @@ namespace BrireFen
 
             // A total of -1 means the length of the step is unknown, so a marquee runs instead of
             // a filled bar.
-            if (totalPrograss == -1)
+            if (totalProgress == -1)
             {
                 m_ProgressBar.Style = ProgressBarStyle.Marquee;
             }
             else
             {
                 m_ProgressBar.Style = ProgressBarStyle.Blocks;
-                m_ProgressBar.Maximum = totalPrograss;
+                m_ProgressBar.Maximum = totalProgress;
                 // Maximum is set before Value is reset to 0, so an old Value above the new Maximum
                 // is never kept.
                 m_ProgressBar.Minimum = 0;
