@@ -240,7 +240,7 @@ namespace JALNOTRA.Business.SWUpdate
                 return;
             foreach (ITreeViewEntry subEntry in TreeViewEntry.SubEntries)
             {
-                if (subEntry.IsSelected || TreeViewEntry.IsSelected)
+                if (subEntry.IsSelected)
                     return;
             }
             _isActive = false;

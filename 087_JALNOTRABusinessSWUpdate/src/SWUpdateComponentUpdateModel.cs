@@ -329,7 +329,7 @@ namespace JALNOTRA.Business.SWUpdate
 
             foreach (ITreeViewEntry component in TreeViewEntry.SubEntries)
             {
-                if (component.IsSelected || TreeViewEntry.IsSelected)
+                if (component.IsSelected)
                 {
                     // stay alive
                     return;

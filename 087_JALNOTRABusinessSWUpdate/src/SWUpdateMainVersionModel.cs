@@ -244,7 +244,7 @@ namespace JALNOTRA.Business.SWUpdate
 
             foreach (ITreeViewEntry version in TreeViewEntry.SubEntries)
             {
-                if (version.IsSelected || TreeViewEntry.IsSelected)
+                if (version.IsSelected)
                 {
                     // stay alive
                     return;
