@@ -324,8 +324,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Compares componentwise against an absolute tolerance of 1E-14. The loop returns true as soon
-	/// as one component differs by more than that, and false only when all three are within it.
+	/// Compares componentwise against an absolute tolerance of 1E-14. The loop returns false as soon
+	/// as one component differs by more than that, and true only when all three are within it.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool AreVectorsEqual(Vector3D* left, Vector3D* V)
@@ -335,10 +335,10 @@ internal partial class Module1
 		{
 			if (Math.Abs(l[i] - v[i]) > 1E-14)
 			{
-				return true;
+				return false;
 			}
 		}
-		return false;
+		return true;
 	}
 
 	/// <summary>

@@ -685,8 +685,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Returns true as soon as one component differs by more than 1E-14, and false only when all
-	/// three lie within it. A true result therefore means the vectors differ.
+	/// Returns false as soon as one component differs by more than 1E-14, and true only when all
+	/// three lie within it.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool Vector3AlmostEquals(TordaDex.Geometry.Offset3D* a, TordaDex.Geometry.Offset3D* V)
@@ -700,13 +700,13 @@ internal partial class Module1
 		{
 			if (Math.Abs(*(double*)(num3 + (long)ptr) - *(double*)ptr) > 1E-14)
 			{
-				return true;
+				return false;
 			}
 			num++;
 			ptr = (TordaDex.Geometry.Offset3D*)((long)ptr + 8L);
 		}
 		while (num < 3);
-		return false;
+		return true;
 	}
 
 	/// <summary>
