@@ -324,10 +324,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Node layout used by these accessors: links at offsets 0, 4 and 8, the value at 12, a flag at
-	/// byte 20 and the head flag at byte 21.
+	/// Node layout used by these accessors: links at offsets 0, 4 and 8, the value at 12, the color
+	/// flag at byte 20 and the head (nil) flag at byte 21.
 	/// </summary>
-	internal unsafe static sbyte* GetNodeIsNilPointer(std.NodeAllocator2._Node* _Pnode)
+	internal unsafe static sbyte* GetNodeColorPointer(std.NodeAllocator2._Node* _Pnode)
 	{
 		return (sbyte*)((long)_Pnode + 20L);
 	}

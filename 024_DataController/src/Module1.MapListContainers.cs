@@ -485,13 +485,13 @@ internal partial class Module1
     internal static unsafe sbyte* NodeIsNilFlag(
         std.TreeBase._Node* node)
     {
-        return (sbyte *)((byte *)node + 20);
+        return (sbyte *)((byte *)node + 21);
     }
 
     internal static unsafe sbyte* NodeColorFlag(
         std.TreeBase._Node* node)
     {
-        return (sbyte *)((byte *)node + 21);
+        return (sbyte *)((byte *)node + 20);
     }
 
     internal static unsafe int* NodeValuePointer(
