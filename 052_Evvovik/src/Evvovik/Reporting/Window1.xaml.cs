@@ -328,10 +328,24 @@ namespace Evvovik.Reporting
       {
          // Copying into a new Bitmap gives GetHbitmap a GDI+ bitmap even when an Image of another
          // kind is passed.
-         Bitmap b = new Bitmap(image);
-         IntPtr handle = b.GetHbitmap();
-         return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(handle, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+         // The BitmapSource holds its own copy of the pixels, so the copy and its GDI handle are
+         // released once it is made.
+         using (Bitmap b = new Bitmap(image))
+         {
+            IntPtr handle = b.GetHbitmap();
+            try
+            {
+               return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(handle, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            }
+            finally
+            {
+               DeleteObject(handle);
+            }
+         }
       }
+
+      [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+      private static extern bool DeleteObject(IntPtr hObject);
 
       private void lstFindings_SelectionChanged(object sender, SelectionChangedEventArgs e)
       {
